@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UI_PauseBtn : Root_Common
+{
+    public UIPauseType PauseType;
+}

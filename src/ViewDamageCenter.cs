@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ViewDamageCenter : Root_Common
+{
+    public void Order(float f_damage) { }
+}
