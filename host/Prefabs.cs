@@ -8,7 +8,9 @@ public static class Prefabs
 
     public static void Make()
     {
-        Starts = new Transform[] { };
-        Datas = new Transform[] { };
+        Starts = new Transform[] { TitleScene.SuperManager() };
+        Datas = new Transform[] {
+            WorldPrefabs.SoundCenter(), WorldPrefabs.SpawnCenter(), WorldPrefabs.PlayerCam(),
+            UIPrefab.Make(), WorldPrefabs.Player(), TitleScene.LoadingPage() };
     }
 }
