@@ -76,15 +76,17 @@ public static class Commands
         return p;
     }
 
-    /* the active object whose path ends with the given one */
+    /* the active object whose path ends with the given one; "path#n" is the n-th of them (pooled copies share a name) */
     public static GameObject Find(string path)
     {
+        int n = 1, hash = path.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash);
         if (path.Length == 0) return null;
         foreach (GameObject g in Engine.AllObjects)
         {
             if (!g.activeInHierarchy) continue;
             string p = Path(g);
-            if (p == path || p.EndsWith("/" + path)) return g;
+            if ((p == path || p.EndsWith("/" + path)) && --n == 0) return g;
         }
         return null;
     }

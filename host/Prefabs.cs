@@ -11,6 +11,6 @@ public static class Prefabs
         Starts = new Transform[] { TitleScene.SuperManager() };
         Datas = new Transform[] {
             WorldPrefabs.SoundCenter(), WorldPrefabs.SpawnCenter(), WorldPrefabs.PlayerCam(),
-            UIPrefab.Make(), WorldPrefabs.Player(), TitleScene.LoadingPage() };
+            WorldPrefabs.Player(), UIPrefab.Make(), TitleScene.LoadingPage() };
     }
 }

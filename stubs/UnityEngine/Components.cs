@@ -121,6 +121,10 @@ namespace UnityEngine
     {
         public string parameter;
         public AnimationClip clip;
+        /* the way out waits for the clip's end (the transition's "Has Exit Time"), even when the parameter goes false */
+        public bool hasExitTime;
+        /* colliders (paths under the animator's object) that the clip switches on while it plays: a swing's reach */
+        public string[] colliders;
     }
 
     public class Animator : Behaviour
@@ -142,9 +146,32 @@ namespace UnityEngine
             foreach (AnimatorState s in states)
             {
                 if (s.parameter != name) continue;
-                if (value) playing[s] = 0f;
-                else playing.Remove(s);
+                if (value) Play(s, true);
+                else if (!s.hasExitTime && playing.ContainsKey(s)) Play(s, false);
             }
+        }
+
+        void Play(AnimatorState s, bool on)
+        {
+            if (on) playing[s] = 0f;
+            else playing.Remove(s);
+            if (s.colliders == null) return;
+            foreach (string path in s.colliders)
+            {
+                bool reach = on;
+                foreach (AnimatorState p in playing.Keys) reach |= p.colliders != null && System.Array.IndexOf(p.colliders, path) >= 0;
+                Transform t = transform.Find(path);
+                if (t != null) foreach (Component c in t.m_gameObject.m_components) if (c is Collider) ((Collider)c).enabled = reach;
+            }
+        }
+
+        /* switched off, the animator forgets its state and parameters */
+        internal override void EngineEnable(bool on)
+        {
+            if (on) return;
+            foreach (AnimatorState s in new List<AnimatorState>(playing.Keys)) Play(s, false);
+            bools.Clear();
+            floats.Clear();
         }
 
         /* clip events are sent to the object as the clip's time passes them */
@@ -162,7 +189,7 @@ namespace UnityEngine
                 if (to >= s.clip.length && playing.ContainsKey(s))
                 {
                     if (s.clip.loop && GetBool(s.parameter)) playing[s] = to - s.clip.length;
-                    else playing.Remove(s);
+                    else Play(s, false);
                 }
             }
         }
@@ -233,8 +260,10 @@ namespace UnityEngine
         public float duration = 1f;
         public bool loop, playOnAwake = true;
         public float startSize = 1f;
-        /* the collision module's "send collision messages": touches through its collider become OnParticleCollision */
+        /* the collision module's "send collision messages": while its collider touches another, each particle
+           emitted (emissionRate a second) hits it with OnParticleCollision */
         public bool sendCollisionMessages;
+        public float emissionRate = 10f;
         [System.NonSerialized] float m_time = -1f;
 
         public bool isPlaying { get { return m_time >= 0f; } }
@@ -372,6 +401,9 @@ namespace UnityEngine
 
         public void Stop() { m_stopped = true; }
         public void Resume() { m_stopped = false; }
+
+        /* switched off, the agent leaves the navmesh: it comes back with no path and not stopped */
+        internal override void EngineEnable(bool on) { if (!on) { m_stopped = false; m_hasPath = false; } }
 
         internal override void EngineStep(float dt, float unscaledDt)
         {

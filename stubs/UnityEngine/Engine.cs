@@ -11,10 +11,11 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         static List<Coroutine> coroutines = new List<Coroutine>();
         static Dictionary<string, System.Action> scenes = new Dictionary<string, System.Action>();
-        static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static Dictionary<System.ValueTuple<System.Type, string>, MethodInfo> methods = new Dictionary<System.ValueTuple<System.Type, string>, MethodInfo>();
         static Dictionary<System.Type, List<FieldInfo>> fieldCache = new Dictionary<System.Type, List<FieldInfo>>();
         static HashSet<long> touching = new HashSet<long>();
         static Dictionary<long, Collider[]> pairs = new Dictionary<long, Collider[]>();
+        static Dictionary<long, float> particleHit = new Dictionary<long, float>();
         static int suspended;
         static List<GameObject> created = new List<GameObject>();
         static string pendingScene;
@@ -88,11 +89,10 @@ namespace UnityEngine
 
             RunStarts();
             if (Time.deltaTime > 0) Call("FixedUpdate");
-            foreach (GameObject g in objects.ToArray())
+            foreach (GameObject g in Active())
             {
-                if (!g.activeInHierarchy) continue;
                 foreach (Component c in g.m_components.ToArray())
-                    if (!c.m_destroyed) Guard(() => c.EngineStep(Time.deltaTime, dt));
+                    if (!c.m_destroyed && g.activeInHierarchy) Guard(() => c.EngineStep(Time.deltaTime, dt));
             }
             CheckTriggers();
             Call("Update");
@@ -121,6 +121,7 @@ namespace UnityEngine
             scenes.Clear();
             touching.Clear();
             pairs.Clear();
+            particleHit.Clear();
             exceptions.Clear();
             created.Clear();
             pendingScene = null;
@@ -131,11 +132,26 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
+        /* the objects active in hierarchy, found from the roots without entering inactive subtrees */
+        static List<GameObject> Active()
+        {
+            List<GameObject> list = new List<GameObject>();
+            foreach (GameObject g in objects)
+                if (g.m_transform.m_parent == null && g.m_active) Collect(g, list);
+            return list;
+        }
+
+        static void Collect(GameObject g, List<GameObject> list)
+        {
+            list.Add(g);
+            foreach (Transform t in g.m_transform.m_children)
+                if (t.m_gameObject.m_active) Collect(t.m_gameObject, list);
+        }
+
         static void RunStarts()
         {
-            foreach (GameObject g in objects.ToArray())
+            foreach (GameObject g in Active())
             {
-                if (!g.activeInHierarchy) continue;
                 foreach (Component c in g.m_components.ToArray())
                 {
                     MonoBehaviour mb = c as MonoBehaviour;
@@ -149,9 +165,8 @@ namespace UnityEngine
         /* Unity message to every started, enabled behaviour of active objects */
         static void Call(string message)
         {
-            foreach (GameObject g in objects.ToArray())
+            foreach (GameObject g in Active())
             {
-                if (!g.activeInHierarchy) continue;
                 foreach (Component c in g.m_components.ToArray())
                 {
                     MonoBehaviour mb = c as MonoBehaviour;
@@ -176,7 +191,7 @@ namespace UnityEngine
 
         static MethodInfo Method(System.Type t, string name)
         {
-            string key = t.FullName + ":" + name;
+            System.ValueTuple<System.Type, string> key = System.ValueTuple.Create(t, name);
             MethodInfo m;
             if (methods.TryGetValue(key, out m)) return m;
             for (System.Type b = t; b != null && m == null; b = b.BaseType)
@@ -425,7 +440,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized) continue;
+                    if (f.IsDefined(typeof(System.NonSerializedAttribute), false)) continue;
                     if (t.Assembly == engine || (f.IsPublic && Serializable(f.FieldType))) list.Add(f);
                 }
             }
@@ -468,6 +483,14 @@ namespace UnityEngine
                 foreach (object e in list) n.Add(CopyValue(e, map));
                 return n;
             }
+            /* a plain serialized class of the engine or a plug-in (a button's call, an animator state): copied by value */
+            if (v != null && v.GetType().IsClass && !(v is string) && v.GetType().Assembly == typeof(Object).Assembly)
+            {
+                object n = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
+                foreach (FieldInfo f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    f.SetValue(n, CopyValue(f.GetValue(v), map));
+                return n;
+            }
             return v;
         }
 
@@ -478,16 +501,7 @@ namespace UnityEngine
         /* enabled colliders on active objects whose boxes meet get OnTriggerEnter / OnTriggerExit on both sides */
         static void CheckTriggers()
         {
-            List<Collider> live = new List<Collider>();
-            foreach (GameObject g in objects)
-            {
-                if (!g.activeInHierarchy) continue;
-                foreach (Component c in g.m_components)
-                {
-                    Collider col = c as Collider;
-                    if (col != null && col.m_enabled && !col.m_destroyed) live.Add(col);
-                }
-            }
+            List<Collider> live = new List<Collider>(LiveColliders());
             Bounds[] b = new Bounds[live.Count];
             for (int i = 0; i < live.Count; i++) b[i] = live[i].WorldBounds();
             HashSet<long> now = new HashSet<long>();
@@ -500,15 +514,17 @@ namespace UnityEngine
                     if (!b[i].Intersects(b[j])) continue;
                     long key = PairKey(a, c);
                     now.Add(key);
-                    if (touching.Contains(key)) continue;
+                    bool enter = !touching.Contains(key);
                     pairs[key] = new Collider[] { a, c };
-                    if (a.isTrigger || c.isTrigger)
+                    if (enter && (a.isTrigger || c.isTrigger))
                     {
                         Send(a.m_gameObject, "OnTriggerEnter", c);
                         Send(c.m_gameObject, "OnTriggerEnter", a);
                     }
-                    if (Emits(a) || Emits(c))
+                    float next;
+                    if ((Emits(a) || Emits(c)) && (enter || !particleHit.TryGetValue(key, out next) || Time.time >= next))
                     {
+                        particleHit[key] = Time.time + 1f / System.Math.Max(Rate(a), Rate(c));
                         Send(a.m_gameObject, "OnParticleCollision", c.m_gameObject);
                         Send(c.m_gameObject, "OnParticleCollision", a.m_gameObject);
                     }
@@ -519,6 +535,7 @@ namespace UnityEngine
                 if (now.Contains(key)) continue;
                 Collider[] p = pairs[key];
                 pairs.Remove(key);
+                particleHit.Remove(key);
                 if (!p[0].m_enabled || !p[1].m_enabled || !p[0].m_gameObject.activeInHierarchy || !p[1].m_gameObject.activeInHierarchy) continue;
                 if (p[0].isTrigger || p[1].isTrigger)
                 {
@@ -536,6 +553,11 @@ namespace UnityEngine
             return ps != null && ps.sendCollisionMessages && ps.IsAlive(false);
         }
 
+        static float Rate(Collider c)
+        {
+            return Emits(c) ? c.m_gameObject.GetComponent<ParticleSystem>().emissionRate : 0f;
+        }
+
         static System.Runtime.CompilerServices.ConditionalWeakTable<Collider, object> ids = new System.Runtime.CompilerServices.ConditionalWeakTable<Collider, object>();
         static long nextId;
 
@@ -547,9 +569,8 @@ namespace UnityEngine
 
         internal static IEnumerable<Collider> LiveColliders()
         {
-            foreach (GameObject g in objects.ToArray())
+            foreach (GameObject g in Active())
             {
-                if (!g.activeInHierarchy) continue;
                 foreach (Component c in g.m_components)
                 {
                     Collider col = c as Collider;

@@ -258,6 +258,20 @@ namespace UnityEngine
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
         public void LookAt(Transform target) { LookAt(target.position); }
 
+        /* the descendant at a path of names ("a/b") */
+        public Transform Find(string name)
+        {
+            Transform t = this;
+            foreach (string part in name.Split('/'))
+            {
+                Transform next = null;
+                foreach (Transform c in t.m_children) if (c.name == part) { next = c; break; }
+                if (next == null) return null;
+                t = next;
+            }
+            return t;
+        }
+
         public int childCount { get { return m_children.Count; } }
         public Transform GetChild(int index) { return m_children[index]; }
     }
