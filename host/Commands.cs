@@ -148,6 +148,9 @@ public static class Commands
         string v = "";
         foreach (Component c in new[] { (Component)t.GetComponent<UILabel>(), t.GetComponent<UISprite>(), t.GetComponent<UISlider>() })
             if (c != null && ((Behaviour)c).enabled) v += " " + Value(c);
+        /* what stands in the world (has a collider): where it is */
+        Collider col = t.GetComponent<Collider>();
+        if (col != null && col.enabled) v += " @(" + t.position.x.ToString("F1") + ", " + t.position.z.ToString("F1") + ")";
         Out.WriteLine(new string(' ', depth * 2) + t.name + v);
         for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1);
     }

@@ -7,9 +7,6 @@ public class ExplosionLimit : Root_Common
     public float f_explodeTime = 0.5f;      // 폭발 시간
     public UISkillType ExplodeType;         // 폭발 속성 (불, 얼음, 번개)
 
-    static int i_exploding;                 // 동시에 터지는 수
-    const int i_explodeMax = 10;            // 넘으면 바로 끝
-    int i_myExploding;                      // 그 중 이 몸의 것
     SkinnedMeshRenderer Renderer_body;
 
     void Awake()
@@ -32,19 +29,12 @@ public class ExplosionLimit : Root_Common
     IEnumerator Explode()
     {
         Renderer_body.enabled = false;
-        if (i_exploding >= i_explodeMax)     yield break;
-        i_exploding++;
-        i_myExploding++;
         yield return new WaitForSeconds(f_explodeTime);
-        i_exploding--;
-        i_myExploding--;
     }
 
     /* 풀로 돌아갈 때 (비활성) 다음 사용을 위해 복구 */
     void OnDisable()
     {
-        i_exploding -= i_myExploding;
-        i_myExploding = 0;
         if (Renderer_body != null)     Renderer_body.enabled = true;
     }
 }

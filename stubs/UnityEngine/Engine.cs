@@ -34,6 +34,7 @@ namespace UnityEngine
         internal static void Register(GameObject g)
         {
             objects.Add(g);
+            roots = null;
             if (suspended > 0) created.Add(g);
         }
 
@@ -117,6 +118,7 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear();
+            roots = null;
             coroutines.Clear();
             scenes.Clear();
             touching.Clear();
@@ -136,10 +138,20 @@ namespace UnityEngine
         static List<GameObject> Active()
         {
             List<GameObject> list = new List<GameObject>();
-            foreach (GameObject g in objects)
-                if (g.m_transform.m_parent == null && g.m_active) Collect(g, list);
+            if (roots == null)
+            {
+                roots = new List<GameObject>();
+                foreach (GameObject g in objects)
+                    if (g.m_transform.m_parent == null) roots.Add(g);
+            }
+            foreach (GameObject g in roots)
+                if (g.m_active && !g.m_destroyed && g.m_transform.m_parent == null) Collect(g, list);
             return list;
         }
+
+        /* the root objects, found again when the tree changes */
+        static List<GameObject> roots;
+        internal static void TreeChanged() { roots = null; }
 
         static void Collect(GameObject g, List<GameObject> list)
         {
@@ -302,6 +314,7 @@ namespace UnityEngine
             if (g.m_transform.m_parent != null) g.m_transform.m_parent.m_children.Remove(g.m_transform);
             g.m_destroyed = true;
             objects.Remove(g);
+            roots = null;
         }
 
         static void DestroyComponent(Component c)

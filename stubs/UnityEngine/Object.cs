@@ -206,6 +206,7 @@ namespace UnityEngine
                 Vector3 scale = lossyScale;
                 if (m_parent != null) m_parent.m_children.Remove(this);
                 m_parent = value;
+                Engine.TreeChanged();
                 if (value != null) value.m_children.Add(this);
                 position = pos;
                 rotation = rot;
