@@ -15,6 +15,7 @@ public static class Commands
         string[] w = line.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
         string rest = line.Substring(w[0].Length).Trim();
         Dictionary<Component, string> before = Widgets();
+        string scene = Engine.loadedScene;
         switch (w[0])
         {
             case "quit":
@@ -48,6 +49,7 @@ public static class Commands
                 Out.WriteLine("error: unknown command '" + w[0] + "' (click, stick, key, wait, show, quit)");
                 return true;
         }
+        if (Engine.loadedScene != scene) Out.WriteLine("  scene " + Engine.loadedScene);
         Changes(before);
         return true;
     }
