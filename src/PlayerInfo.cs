@@ -34,20 +34,20 @@ public class PlayerInfo : Root_Common
         SettingData_Enable(false);
     }
 
-    //true : 게임 시작 (선택한 슬롯 적용) , false : 타이틀로
+    //true : 게임 시작 (선택한 슬롯 적용) , false : 타이틀로 (PlayerControl.GOTitle 이 끈다)
     public void SettingData_Enable(bool is_enable)
     {
-        foreach (GameObject _GObj in GObj_datas)
-        {
-            _GObj.SetActive(is_enable);
-        }
-
         if (is_enable)
         {
+            foreach (GameObject _GObj in GObj_datas)
+            {
+                _GObj.SetActive(true);
+            }
             StartCoroutine(PlayerInfo_Load());
         }
         else
         {
+            CS_player.SendMessage("GOTitle");
             Record_LastPlayTime();
             PlayerPrefs.Save();
         }
