@@ -23,6 +23,9 @@ public static class Commands
             case "click":
                 GameObject target = Find(rest);
                 if (target == null) { Out.WriteLine("error: no active object '" + rest + "'"); return true; }
+                /* NGUI's touch skips a widget that is not drawn (a hidden button) */
+                UIWidget widget = target.GetComponent<UIWidget>();
+                if (widget != null && !widget.enabled) { Out.WriteLine("error: '" + rest + "' is hidden"); return true; }
                 target.SendMessage("OnClick");
                 Engine.Step(Game.Frame);
                 break;

@@ -122,6 +122,9 @@ public class EventDungeon : Root_Common {
 		i_subWaveLV = 0;
 		//서브 웨이브 실행
 		for(int i = 0; i < i_subWaveLVMAX; i++){
+			if(!ThisPlay){
+				yield break;
+			}
 			//UI 변경
 			CS_uiManager.EventDungeon_UI_WaveLV(i_waveLV*5+(i_subWaveLV+1));
 			//스폰 데이터 코루틴을 호출

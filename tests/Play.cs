@@ -9,11 +9,18 @@ public static class Play
     public static void Start()
     {
         PlayerPrefs.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wizard-" + System.Guid.NewGuid() + ".txt");
-        Restart();
+        Open();
     }
 
-    /* the program started again on the same save file */
+    /* quit (the game writes on quit), then the program started again on the same save file, read back from disk */
     public static void Restart()
+    {
+        Engine.Quit();
+        PlayerPrefs.path = PlayerPrefs.path;
+        Open();
+    }
+
+    static void Open()
     {
         Out = new System.IO.StringWriter();
         Commands.Out = Out;

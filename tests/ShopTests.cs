@@ -1,0 +1,178 @@
+using UnityEngine;
+using Xunit;
+using Type = Root_Common.ItemType;
+using Grade = Root_Common.ItemGrade;
+
+/* jobs 15 inventory, 16 store, 19 jewel shop, 20 ad buffs, 21 gold for exp, and their rules */
+public class ShopTests
+{
+    static ItemEffect Items { get { return GameObject.FindWithTag("Player_").GetComponent<ItemEffect>(); } }
+    static UISprite Sprite(string path) { return Play.Get<UISprite>(path); }
+
+    /* a fire wizard standing in the town once the loading is over */
+    static void Town()
+    {
+        Play.Start();
+        Play.NewCharacter(0);
+        Play.Do("wait 1");
+    }
+
+    [Fact]
+    public void Job15_EquipChangesStatsAndDeleteRemoves()
+    {
+        Town();
+        Items.GetInventory_Item(Type.Item_RING, Grade.Normal, 5);      // ring_N_6 : poison resist 20 %
+        Items.GetInventory_Item(Type.Item_STAFF, Grade.Normal, 0);
+        Play.Do("click Btn_Item", "click InventoryList/Grid/Slot(Clone)#1", "click Btn_Inventory_EQUIP");
+        Assert.Equal("ring_N_6", Sprite("ItemWindow/Ring").spriteName);
+        Assert.Equal("staff_N_1", Sprite("InventoryList/Grid/Slot(Clone)#1").spriteName);
+        Play.Do("click Btn_Inventory_DELETE");
+        Assert.False(Sprite("InventoryList/Grid/Slot(Clone)#1").enabled);
+        Play.Do("click Btn_Left");
+        Assert.Equal("20", Play.Text("CharWindow/PoisonResist"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void Job16_StoreSellsPotionAndGearAndBuysBackForATenth()
+    {
+        Town();
+        Play.UI.CharAbility_Gold = 200000;
+        Play.Do("click Btn_Store", "click StoreList/Grid/Slot(Clone)#1");
+        Assert.Equal("500", Play.Text("StoreWindow/BuyPrice"));
+        Play.Do("click Btn_Store_Buy", "click StoreList/Grid/Slot(Clone)#3");
+        Assert.Equal("199500", Play.Text("StoreWindow/Gold"));
+        Assert.Equal("1", Play.Text("Potion_HP/Count"));
+        int price = int.Parse(Play.Text("StoreWindow/BuyPrice"));
+        string item = Sprite("StoreList/Grid/Slot(Clone)#3").spriteName;
+        Play.Do("click Btn_Store_Buy");
+        Assert.Equal(199500 - price, Play.UI.CharAbility_Gold);
+        Assert.Equal(item, Sprite("InventoryList/Grid/Slot(Clone)#1").spriteName);
+        Play.Do("click InventoryList/Grid/Slot(Clone)#1", "click Btn_Store_Sell");
+        Assert.Equal((199500 - price + price / 10).ToString(), Play.Text("StoreWindow/Gold"));
+        Assert.False(Sprite("InventoryList/Grid/Slot(Clone)#1").enabled);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void StoreRefusesWithoutGoldOrRoom()
+    {
+        Town();
+        Play.Do("click Btn_Store", "click StoreList/Grid/Slot(Clone)#1", "click Btn_Store_Buy");
+        Assert.Equal("0", Play.Text("Potion_HP/Count"));
+
+        Play.UI.CharAbility_Gold = 200000;
+        for (int i = 0; i < 9; i++) Items.GetInventory_Item(Type.Item_RING, Grade.Normal, i);
+        Play.Do("click StoreList/Grid/Slot(Clone)#3", "click Btn_Store_Buy");
+        Assert.Equal(200000, Play.UI.CharAbility_Gold);
+        /* potions take no room in the bag */
+        Play.Do("click StoreList/Grid/Slot(Clone)#2", "click Btn_Store_Buy");
+        Assert.Equal("1", Play.Text("Potion_MP/Count"));
+
+        Play.UI.CharAbillity_AddBag = 1;
+        Play.Do("click StoreList/Grid/Slot(Clone)#3", "click Btn_Store_Buy");
+        Assert.True(Play.UI.CharAbility_Gold < 199500);
+    }
+
+    [Fact]
+    public void Job19_JewelsBuyGoldAndASkillPoint()
+    {
+        Town();
+        Play.Do("key Z", "click JewelShop", "click BuyGold_1000", "click Btn_Buy");
+        Assert.Equal(1000, Play.UI.CharAbility_Gold);
+        Assert.Equal("9", Play.Text("WindowOther/JewelShop/Jewel"));
+        Play.Do("click BuySkillPoint_1", "click Btn_Buy");
+        Assert.Equal(1, Play.UI.CharSkillPoint);
+        Assert.Equal("1", Play.Text("HUD/Jewel"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void JewelShopBuysOnlyWithEnoughJewelsAndBillingAddsNone()
+    {
+        Town();
+        string said = "";
+        Debug.logged = s => said += s;
+        Play.Do("click JewelShop", "click BuyJewel_10", "click Btn_Buy");
+        Debug.logged = null;
+        Assert.Contains("purchase jewel_10: not paid", said);
+        Assert.Equal(0, UIManager.CharAbillity_Jewel);
+        Play.Do("click BuyGold_1000", "click Btn_Buy");
+        Assert.Equal(0, Play.UI.CharAbility_Gold);
+
+        Play.Do("key Z", "click Buy_Bag", "click Btn_Buy");
+        Assert.Equal(1, Play.UI.CharAbillity_AddBag);
+        Assert.Equal(2, UIManager.CharAbillity_Jewel);
+        Play.Do("click BuySkillPoint_1", "click Btn_Buy");
+        Assert.Equal(0, Play.UI.CharSkillPoint);
+        /* the bag is bought once */
+        Play.Do("key Z", "click Buy_Bag", "click Btn_Buy");
+        Assert.Equal(12, UIManager.CharAbillity_Jewel);
+
+        Play.Do("click Exit", "click Btn_Item");
+        Assert.NotNull(Play.Find("InventoryList/Grid/Slot(Clone)#18"));
+    }
+
+    /* the ads NPC stands 6 to the left (+Z) of the town's start */
+    static void ToAdsNpc() { Play.Do("stick left -1 0", "wait 2", "stick left up"); }
+
+    [Fact]
+    public void Job20_AnAdViewBuysATimedBuff()
+    {
+        Town();
+        ToAdsNpc();
+        Play.Do("click AD_Buff");
+        Assert.Equal("1", Play.Text("AD_Buff/ADViewCount"));
+        Play.Do("click Gold25", "click Btn_Yes", "wait 2", "click BuffView");
+        Assert.Equal("0", Play.Text("AD_Buff/ADViewCount"));
+        Assert.Equal("txt_gold_25", Sprite("Buff_no1/Name").spriteName);
+        Assert.StartsWith("29 : 5", Play.Text("Buff_no1/Time"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void AdBuffRefusedWithoutViewsInstantRewardPaidAtOnce()
+    {
+        Town();
+        ToAdsNpc();
+        Play.Do("click AD_Buff", "click BuffExit", "click AD_Buff", "click HPPotion3", "click Btn_Yes");
+        Assert.Equal("2", Play.Text("AD_Buff/ADViewCount"));
+        Assert.Equal("txt_not_enough_views", Sprite("AD_Buff/Result").spriteName);
+        Assert.Equal("0", Play.Text("Potion_HP/Count"));
+
+        Play.Do("wait 1.1", "click BuffExit", "click AD_Buff", "click HPPotion3", "click Btn_Yes");
+        Assert.Equal("0", Play.Text("AD_Buff/ADViewCount"));
+        Assert.Equal("3", Play.Text("Potion_HP/Count"));
+        Assert.Null(Play.Find("BuffView/Buff_no1"));
+    }
+
+    /* the trade NPC stands 6 to the right (-Z) of the town's start */
+    static void ToTradeNpc() { Play.Do("stick left 1 0", "wait 2", "stick left up"); }
+
+    [Fact]
+    public void Job21_GoldTradedForExpAtTenToOne()
+    {
+        Town();
+        ToTradeNpc();
+        Play.UI.CharAbility_Gold = 1005;
+        Play.Do("click Trade_GoldForExp");
+        Assert.Equal(5, Play.UI.CharAbility_Gold);
+        Assert.Equal(100f, Play.UI.CharEnergy_EXP);
+        Assert.Equal("txt_trade_done", Sprite("GoldForExp_Error").spriteName);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void GoldForExpRefusedUnderTenGold()
+    {
+        Town();
+        ToTradeNpc();
+        Play.UI.CharAbility_Gold = 9;
+        Play.Do("click Trade_GoldForExp");
+        Assert.Equal(9, Play.UI.CharAbility_Gold);
+        Assert.Equal(0f, Play.UI.CharEnergy_EXP);
+        Assert.NotNull(Play.Find("GoldForExp_Enough"));
+        Play.Do("wait 1.1");
+        Assert.NotNull(Play.Find("NPC_SkillPointReset/Trade_GoldForExp"));
+    }
+}
