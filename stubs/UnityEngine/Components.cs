@@ -258,7 +258,7 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public float duration = 1f;
-        public bool loop, playOnAwake = true;
+        public bool loop;
         public float startSize = 1f;
         /* the collision module's "send collision messages": while its collider touches another, each particle
            emitted (emissionRate a second) hits it with OnParticleCollision */
@@ -266,13 +266,10 @@ namespace UnityEngine
         public float emissionRate = 10f;
         [System.NonSerialized] float m_time = -1f;
 
-        public bool isPlaying { get { return m_time >= 0f; } }
-        public void Play() { m_time = 0f; }
-        public void Stop() { m_time = -1f; }
-
+        /* plays on enable, for its duration */
         public bool IsAlive(bool withChildren)
         {
-            if (isPlaying) return true;
+            if (m_time >= 0f) return true;
             if (!withChildren) return false;
             foreach (Transform t in transform.m_children)
             {
@@ -282,7 +279,7 @@ namespace UnityEngine
             return false;
         }
 
-        internal override void EngineEnable(bool on) { m_time = on && playOnAwake ? 0f : -1f; }
+        internal override void EngineEnable(bool on) { m_time = on ? 0f : -1f; }
 
         internal override void EngineStep(float dt, float unscaledDt)
         {
@@ -338,7 +335,8 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public bool orthographic;
-        public float orthographicSize = 5f, fieldOfView = 60f, aspect = 16f / 9f;
+        public float orthographicSize = 5f;
+        const float fieldOfView = 60f, aspect = 16f / 9f;
 
         /* the first enabled camera tagged MainCamera */
         public static Camera main

@@ -24,7 +24,7 @@ namespace UnityEngine
         /* exceptions thrown by game code, logged as Unity does */
         public static List<System.Exception> exceptions = new List<System.Exception>();
         public static string loadedScene;
-        public static int frameCount;
+        static int frameCount;
 
         public static void RegisterScene(string name, System.Action build) { scenes[name] = build; }
 
@@ -73,7 +73,6 @@ namespace UnityEngine
         public static void Step(float dt)
         {
             frameCount++;
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += dt;

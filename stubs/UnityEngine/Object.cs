@@ -24,7 +24,6 @@ namespace UnityEngine
 
         public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && m_destroyed); }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-        public override string ToString() { return name; }
 
         /* clones the whole hierarchy; Awake runs at once on the active clone */
         public static Object Instantiate(Object original) { return Engine.Clone(original); }
@@ -45,8 +44,6 @@ namespace UnityEngine
         internal bool m_active = true;
         internal bool m_dontDestroy;
         string m_tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -88,13 +85,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(System.Type type)
-        {
-            foreach (Component c in m_components)
-                if (type.IsInstanceOfType(c) && !c.m_destroyed) return c;
-            return null;
-        }
-
         public Component GetComponent(string type)
         {
             foreach (Component c in m_components)
@@ -121,11 +111,9 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
-
-        public void BroadcastMessage(string methodName, object value)
+        public void BroadcastMessage(string methodName)
         {
-            if (!Engine.Broadcast(this, methodName, value))
+            if (!Engine.Broadcast(this, methodName, null))
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
         }
 
@@ -153,8 +141,7 @@ namespace UnityEngine
         public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
         public bool CompareTag(string tag) { return m_gameObject.CompareTag(tag); }
         public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName, null); }
-        public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
-        public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName, null); }
+        public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName); }
 
         /* the engine's own work for built-in components: switched on or off, and one frame */
         internal virtual void EngineEnable(bool on) { }
@@ -175,8 +162,6 @@ namespace UnityEngine
                 Engine.RefreshComponent(this);
             }
         }
-
-        internal bool isActiveAndEnabled { get { return m_enabled && m_gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -240,7 +225,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
@@ -257,7 +241,6 @@ namespace UnityEngine
         public void Translate(Vector3 translation) { position = position + rotation * translation; }
 
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-        public void LookAt(Transform target) { LookAt(target.position); }
 
         /* the descendant at a path of names ("a/b") */
         public Transform Find(string name)

@@ -6,14 +6,13 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static float timeScale = 1f;
 
         internal static void Reset()
         {
-            deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0f;
+            deltaTime = time = realtimeSinceStartup = 0f;
             timeScale = 1f;
         }
     }
@@ -33,12 +32,8 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode
-    {
-        None, Backspace, Tab, Return, Escape, Space,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
-    }
+    /* the keys the game reads (its debug keys) */
+    public enum KeyCode { X, Z }
 
     public static class Input
     {
@@ -56,7 +51,6 @@ namespace UnityEngine
     {
         internal bool m_done;
         public bool isDone { get { return m_done; } }
-        public float progress { get { return m_done ? 1f : 0f; } }
     }
 
     public static class Application
@@ -103,7 +97,6 @@ namespace UnityEngine
             return Data.TryGetValue(key, out s) && int.TryParse(s, out v) ? v : defaultValue;
         }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static void SetInt(string key, int value) { Data[key] = value.ToString(); }
 
         public static string GetString(string key, string defaultValue)
@@ -112,9 +105,7 @@ namespace UnityEngine
             return Data.TryGetValue(key, out s) ? s : defaultValue;
         }
 
-        public static string GetString(string key) { return GetString(key, ""); }
         public static void SetString(string key, string value) { Data[key] = value; }
-        public static bool HasKey(string key) { return Data.ContainsKey(key); }
         public static void DeleteKey(string key) { Data.Remove(key); }
 
         public static void Save()
