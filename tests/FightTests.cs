@@ -97,6 +97,7 @@ public class FightTests
         Assert.Equal(66, Play.UI.CharEnergy_EXP);
         Play.Do("wait 4");
         Assert.Equal(12, Play.UI.CharAbility_Gold);
+        Assert.Null(Play.Find("DamageLabel(Clone)"));
         Assert.Empty(Engine.exceptions);
     }
 
