@@ -5,8 +5,6 @@ using Scn = Root_Common.SceneType;
 /* jobs 8, 11-14 and 25: moving, attacking, enemies, traps, bosses, loot and the camera, played with sticks, keys and walking */
 public class FightTests
 {
-    static PlayerControl Player { get { return GameObject.FindWithTag("Player_").GetComponent<PlayerControl>(); } }
-    static int Count(string name) { int n = 0; while (Play.Find(name + "#" + (n + 1)) != null) n++; return n; }
     static Vector3 At(string path) { return Play.Find(path).transform.position; }
     static bool Until(System.Func<bool> done, float seconds)
     {
@@ -24,9 +22,9 @@ public class FightTests
         Play.Start();
         Random.seed = 1;
         Play.NewCharacter(i_class);
-        Player.MoveScene(scene, false);
+        Play.Player.MoveScene(scene, false);
         Play.Do("wait 2");
-        Player.Set_MoveSpeed(3);
+        Play.Player.Set_MoveSpeed(3);
     }
 
     /* the left stick toward the point until the player stands on it */
@@ -35,10 +33,10 @@ public class FightTests
         System.IFormatProvider c = System.Globalization.CultureInfo.InvariantCulture;
         for (int i = 0; i < 50; i++)
         {
-            Vector3 d = to - Player.transform.position;
+            Vector3 d = to - Play.Player.transform.position;
             d.y = 0;
             if (d.magnitude < 0.3f) break;
-            float t = System.Math.Clamp(d.magnitude / Player.f_moveSpeed, 0.02f, 0.5f);
+            float t = System.Math.Clamp(d.magnitude / Play.Player.f_moveSpeed, 0.02f, 0.5f);
             Play.Do(string.Format(c, "stick left {0:F2} {1:F2}", -d.z, d.x), string.Format(c, "wait {0:F2}", t));
         }
         Play.Do("stick left up");
@@ -49,12 +47,12 @@ public class FightTests
     {
         Play.Start();
         Play.NewCharacter(0);
-        float x = Player.transform.position.x, mp = Play.UI.CharEnergy_MP;
+        float x = Play.Player.transform.position.x, mp = Play.UI.CharEnergy_MP;
         Play.Do("stick left 0 1", "wait 1", "stick left up");
-        Assert.True(Player.transform.position.x > x + 1);
+        Assert.True(Play.Player.transform.position.x > x + 1);
         Play.Do("stick right 0 -1", "wait 0.6");
-        Assert.Equal(270f, Player.transform.eulerAngles.y, 1);
-        Assert.Equal(2, Count("FireBall(Clone)"));
+        Assert.Equal(270f, Play.Player.transform.eulerAngles.y, 1);
+        Assert.Equal(2, Play.Count("FireBall(Clone)"));
         Assert.True(Play.UI.CharEnergy_MP < mp);
         Assert.Empty(Engine.exceptions);
     }
@@ -66,14 +64,14 @@ public class FightTests
         Play.Start();
         Play.NewCharacter(0);
         Play.Do("stick right 0 -1", "wait 0.6");
-        Assert.Equal(2, Count("FireBall(Clone)"));
+        Assert.Equal(2, Play.Count("FireBall(Clone)"));
         Play.Do("wait 0.8");
-        Assert.Equal(2, Count("FireBall(Clone)"));
+        Assert.Equal(2, Play.Count("FireBall(Clone)"));
         Play.Do("wait 0.4");
-        Assert.Equal(4, Count("FireBall(Clone)"));
+        Assert.Equal(4, Play.Count("FireBall(Clone)"));
         Play.UI.CharEnergy_MP = 1;
         Play.Do("wait 1.5", "stick right up");
-        Assert.Equal(4, Count("FireBall(Clone)"));
+        Assert.Equal(4, Play.Count("FireBall(Clone)"));
         Assert.Empty(Engine.exceptions);
     }
 
@@ -84,7 +82,7 @@ public class FightTests
         Floor(0, Scn.Level_0_1_cave_Enter);
         WalkTo(At("LockedRoom") - new Vector3(3.5f, 0, 0));
         Assert.NotNull(Play.Find("LockedRoom/Door"));
-        Assert.Equal(6, Count("Enemy_Skull(Clone)"));
+        Assert.Equal(6, Play.Count("Enemy_Skull(Clone)"));
         Play.Do("stick right 0 1");
         Assert.True(Until(() => Play.Find("Hit_Fire(Clone)") != null, 2));
         Assert.Contains("DamageLabel(Clone) \"4\"", Play.Out.ToString());
@@ -93,7 +91,7 @@ public class FightTests
         Assert.True(Until(() => Play.Find("LockedRoom/Door") == null, 5));
         Play.Do("stick right up");
         Assert.Null(Play.Find("LockedRoom/Door"));
-        Assert.Equal(3, Count("Enemy_Skull(Clone)"));
+        Assert.Equal(3, Play.Count("Enemy_Skull(Clone)"));
         Assert.Equal(66, Play.UI.CharEnergy_EXP);
         Play.Do("wait 4");
         Assert.Equal(12, Play.UI.CharAbility_Gold);
@@ -129,7 +127,7 @@ public class FightTests
         Assert.True(Until(() => Play.Find("BossHPBar") == null, 5));
         Play.Do("wait 2", "stick right up");
         Assert.Null(Play.Find("Enemy_BossKnight(Clone)"));
-        Assert.Equal(2, Count("BossDropItemBox_Normal(Clone)"));
+        Assert.Equal(2, Play.Count("BossDropItemBox_Normal(Clone)"));
         Assert.Empty(Engine.exceptions);
     }
 
@@ -139,7 +137,7 @@ public class FightTests
     {
         Floor(0, Scn.Level_0_1_cave_Enter);
         Play.Do("key X");
-        ItemEffect items = Player.GetComponent<ItemEffect>();
+        ItemEffect items = Play.Player.GetComponent<ItemEffect>();
         int n = items.InventoryItemCount();
         WalkTo(At("ItemBox_Big"));
         Assert.True(Until(() => items.InventoryItemCount() == n + 1, 2));
@@ -161,7 +159,7 @@ public class FightTests
     {
         Floor(0, Scn.Level_0_1_cave_Enter);
         Play.Do("key X");
-        ItemEffect items = Player.GetComponent<ItemEffect>();
+        ItemEffect items = Play.Player.GetComponent<ItemEffect>();
         for (int i = 0; i < 9; i++)
             items.GetInventory_Item(Root_Common.ItemType.Item_RING, Root_Common.ItemGrade.Normal, items.GetItemIndex(Root_Common.ItemType.Item_RING, Root_Common.ItemGrade.Normal));
         WalkTo(At("ItemBox_Big"));
@@ -214,7 +212,7 @@ public class FightTests
         Assert.Null(Play.Find("Enemy_Skull(Clone)"));
         Play.Do("stick right 0 1");
         Assert.True(Until(() => Play.Find("Enemy_Skull(Clone)") != null, 4));
-        Assert.True(Until(() => Count("BossDropItemBox_Rare(Clone)") == 2, 10));
+        Assert.True(Until(() => Play.Count("BossDropItemBox_Rare(Clone)") == 2, 10));
         Assert.Null(Play.Find("BossHPBar"));
         Assert.Empty(Engine.exceptions);
     }
@@ -228,9 +226,9 @@ public class FightTests
         Play.Do("key X");
         WalkTo(At("SubEnemy"));
         Assert.NotNull(Play.Find("SubEnemy/Door"));
-        Assert.Equal(1, Count("Enemy_Orc(Clone)"));
+        Assert.Equal(1, Play.Count("Enemy_Orc(Clone)"));
         Assert.True(Until(() => Play.Find("SubEnemy/Door") == null, 2));
-        Assert.Equal(2, Count("Enemy_Orc(Clone)"));
+        Assert.Equal(2, Play.Count("Enemy_Orc(Clone)"));
         Assert.Null(Play.Find("BossHPBar"));
         WalkTo(At("BossTrigger"));
         Assert.Equal(1f, Play.Get<UISlider>("BossHPBar").value);
@@ -251,13 +249,13 @@ public class FightTests
         Play.UI.ItemOption_AddDamage(1000);
         WalkTo(At("BossRoom"));
         Transform cam = GameObject.FindWithTag("PlayerCam").transform;
-        Assert.Equal(Player.transform.position, cam.position);
+        Assert.Equal(Play.Player.transform.position, cam.position);
         Test_1Sample bolt = Camera.main.GetComponent<Test_1Sample>();
         Play.Do("stick right 0 1", "wait 1");
         Assert.Equal(1, bolt.i_lightningLV);
         Assert.True(bolt.i_boltCount > 0);
-        Assert.True(Until(() => cam.position != Player.transform.position, 8));
-        Assert.True(Until(() => cam.position == Player.transform.position, 1));
+        Assert.True(Until(() => cam.position != Play.Player.transform.position, 8));
+        Assert.True(Until(() => cam.position == Play.Player.transform.position, 1));
         Assert.Empty(Engine.exceptions);
     }
 }

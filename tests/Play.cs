@@ -49,5 +49,8 @@ public static class Play
     public static GameObject Find(string path) { return Commands.Find(path); }
     public static T Get<T>(string path) { return Find(path).GetComponent<T>(); }
     public static string Text(string path) { return Get<UILabel>(path).text; }
+    public static PlayerControl Player { get { return GameObject.FindWithTag("Player_").GetComponent<PlayerControl>(); } }
+    /* how many active objects share the path (pooled copies) */
+    public static int Count(string path) { int n = 0; while (Find(path + "#" + (n + 1)) != null) n++; return n; }
     public static UIManager UI { get { return GameObject.FindWithTag("UIManager").GetComponent<UIManager>(); } }
 }

@@ -5,7 +5,6 @@ using Skill = Root_Common.SkillName;
 /* jobs 9 and 10: the skill buttons and the skill tree, with its reset at the NPC */
 public class SkillTests
 {
-    static int Count(string name) { int n = 0; while (Play.Find(name + "#" + (n + 1)) != null) n++; return n; }
     static float Cover(string button) { return Play.Get<UISprite>(button + "/CoolTime").fillAmount; }
     static bool Shown(string book) { return Play.Get<UISprite>(book + "/SkillUpgrade").enabled; }
 
@@ -44,7 +43,7 @@ public class SkillTests
         Play.Do("click Skill_no1", "wait 0.6");
         float mp = Play.UI.CharEnergy_MP;
         Play.Do("click Skill_no1", "wait 0.6");
-        Assert.Equal(1, Count("FireWall(Clone)"));
+        Assert.Equal(1, Play.Count("FireWall(Clone)"));
         Assert.True(Play.UI.CharEnergy_MP > mp);
         Play.Do("wait 6");
         Assert.Equal(0f, Cover("Skill_no1"));

@@ -4,7 +4,6 @@ using Skill = Root_Common.UISkillType;
 
 public class TitleTests
 {
-    static PlayerControl Player { get { return GameObject.FindWithTag("Player_").GetComponent<PlayerControl>(); } }
 
     [Fact]
     public void Job01_StartInfoCreatesThePersistentObjectsOnce()
@@ -51,7 +50,7 @@ public class TitleTests
         Play.Do("wait 15");
 
         Assert.Equal("Town", Engine.loadedScene);
-        Assert.Equal(Skill.Skill_Lighting, Player.SelectCharSkill);
+        Assert.Equal(Skill.Skill_Lighting, Play.Player.SelectCharSkill);
         PlayerInfo save = Play.Get<PlayerInfo>("SuperManager(Clone)");
         Assert.True(save.IS_SaveFileCheeck(1));
         Assert.Equal(2, save.Get_RecordPlayerInfo(1, Root_Common.SM_SaveList.SkillType));
@@ -73,7 +72,7 @@ public class TitleTests
         Play.Do("click Slot1/PlayMenu/Play", "wait 2");
         Assert.Equal("Town", Engine.loadedScene);
         Assert.Equal("4", Play.Text("HUD/LV"));
-        Assert.Equal(Skill.Skill_Ice, Player.SelectCharSkill);
+        Assert.Equal(Skill.Skill_Ice, Play.Player.SelectCharSkill);
         Assert.Empty(Engine.exceptions);
     }
 
@@ -93,7 +92,7 @@ public class TitleTests
         ui.CharAbillity_ADViewCount = 4;
         ui.LastHaveSeen = 6;
         ui.DeathCount = 2;
-        ItemEffect items = Player.GetComponent<ItemEffect>();
+        ItemEffect items = Play.Player.GetComponent<ItemEffect>();
         items.GetInventory_Item(Root_Common.ItemType.Item_RING, Root_Common.ItemGrade.Normal, 3);
         items.GetInventory_Item(Root_Common.ItemType.Item_STAFF, Root_Common.ItemGrade.Normal, 2);
         Play.Do("key Z", "click Btn_Skill", "click Skill_1/SkillUpgrade");
