@@ -1334,11 +1334,11 @@ public class UIManager : Root_Common {
                 break;
 
             case SkillName.Lightning:
-                f_requestSkillMp = Clac_BaseSkillMana_Lightning(!is_baseSkill_1);
+                f_requestSkillMp = Clac_BaseSkillMana_Lightning(is_baseSkill_1);
                 break;
 
             case SkillName.LightningArrow:
-                f_requestSkillMp = Clac_BaseSkillMana_Lightning(is_baseSkill_1);
+                f_requestSkillMp = Clac_BaseSkillMana_Lightning(!is_baseSkill_1);
                 break;
 
             default:
@@ -3212,7 +3212,7 @@ public class UIManager : Root_Common {
                 }
                 break;
 
-            case Root_Common.SpawnList.Enemy_AttackType_Poison:
+            case Root_Common.SpawnList.Enemy_Skull_Poison:
                 {
                     switch (_class)
                     {
@@ -3680,7 +3680,7 @@ public class UIManager : Root_Common {
                     else if (_class == Root_Common.EnemyClass.EClass_Hard) { i = 155; }
                 }
                 break;
-            case Root_Common.SpawnList.Enemy_AttackType_Poison:
+            case Root_Common.SpawnList.Enemy_Skull_Poison:
                 {
                     if (_class == Root_Common.EnemyClass.EClass_Easy) { i = 55; }
                     else if (_class == Root_Common.EnemyClass.EClass_Normal) { i = 70; }
@@ -3811,7 +3811,7 @@ public class UIManager : Root_Common {
                 }
                 break;
 
-            case Root_Common.SpawnList.Enemy_AttackType_Poison:
+            case Root_Common.SpawnList.Enemy_Skull_Poison:
                 {
                     if (_class == Root_Common.EnemyClass.EClass_Easy) { i = 25; }
                     else if (_class == Root_Common.EnemyClass.EClass_Normal) { i = 35; }

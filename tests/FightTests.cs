@@ -54,6 +54,12 @@ public class FightTests
         Assert.Equal(270f, Play.Player.transform.eulerAngles.y, 1);
         Assert.Equal(2, Play.Count("FireBall(Clone)"));
         Assert.True(Play.UI.CharEnergy_MP < mp);
+        /* the lightning ray's drain follows BaseSkill_1's level, the arrow's BaseSkill_2's */
+        float ray = Play.UI.RequestMP_F(Root_Common.SkillName.Lightning), arrow = Play.UI.RequestMP_F(Root_Common.SkillName.LightningArrow);
+        Play.UI.CharSkillPoint = 2;
+        Play.Do("click Btn_Skill", "click BaseSkill_2/SkillUpgrade", "click BaseSkill_2/SkillUpgrade", "click AllSet/Btn_Exit");
+        Assert.Equal(ray, Play.UI.RequestMP_F(Root_Common.SkillName.Lightning));
+        Assert.True(Play.UI.RequestMP_F(Root_Common.SkillName.LightningArrow) > arrow);
         Assert.Empty(Engine.exceptions);
     }
 
@@ -95,6 +101,16 @@ public class FightTests
         Assert.Equal(66, Play.UI.CharEnergy_EXP);
         Play.Do("wait 4");
         Assert.Equal(12, Play.UI.CharAbility_Gold);
+        /* a poison skull (cave 2's) has its table's HP, takes several hits and pays its table's exp and gold */
+        GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>().Spawn(Root_Common.SpawnList.Enemy_Skull_Poison, Root_Common.EnemyClass.EClass_Easy, false, Play.Player.transform.position + new Vector3(4, 0, 0), 0, false);
+        Enemy_NavMeshMove poison = Play.Get<Enemy_NavMeshMove>("Enemy_Skull(Clone)#4");
+        Assert.Equal(Root_Common.SpawnList.Enemy_Skull_Poison, poison.SpawnType);
+        Assert.Equal(22, poison.i_enemyHPMax);
+        Play.Do("stick right 0 1");
+        Assert.True(Until(() => !poison.gameObject.activeSelf, 8));
+        Play.Do("stick right up", "wait 4");
+        Assert.Equal(66 + 55, Play.UI.CharEnergy_EXP);
+        Assert.Equal(12 + 25, Play.UI.CharAbility_Gold);
         Assert.Null(Play.Find("DamageLabel(Clone)"));
         Assert.Empty(Engine.exceptions);
     }
