@@ -5,7 +5,6 @@ using System.Collections;
 public class ExplosionLimit : Root_Common
 {
     public float f_explodeTime = 0.5f;      // 폭발 시간
-    public UISkillType ExplodeType;         // 폭발 속성 (불, 얼음, 번개)
 
     SkinnedMeshRenderer Renderer_body;
 
@@ -16,7 +15,6 @@ public class ExplosionLimit : Root_Common
 
     public Coroutine LimitedExplode_Type(UISkillType _type)
     {
-        ExplodeType = _type;
         return StartCoroutine(Explode());
     }
 

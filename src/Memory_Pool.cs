@@ -21,7 +21,6 @@ public class Memory_Pool
     /* 이름을 지정하면 모든 복제본이 같은 이름 (Enemy_Attack 이 이름으로 구분) */
     public void Create(GameObject original, int count, Transform parent, string name)
     {
-        Dispose();
         list_items = new List<Item>();
         for (int i = 0; i < count; i++)
         {

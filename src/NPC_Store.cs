@@ -63,7 +63,7 @@ public class NPC_Store : Root_Common
     public void CurItemSelect_(int i_index)
     {
         int itemCount = CS_itemEffect.StoreItemCount();
-        if (itemCount < 0 || i_index < 0 || i_index > itemCount)
+        if (itemCount < 0 || i_index > itemCount)
         {
             UI_select.enabled = false;
             CS_uiManager.Store_PriceView(true, 0);
@@ -80,8 +80,6 @@ public class NPC_Store : Root_Common
     //구매 버튼 : 장비는 가방에 자리가 있을 때, 골드가 충분하면 구매
     public void StoreBtn_Buy()
     {
-        if (!UI_select.enabled) return;
-
         ItemType _type = _itemTypes[i_selectIndex];
         if (_type != ItemType.Item_Potion_HP && _type != ItemType.Item_Potion_MP
             && CS_itemEffect.InventoryItemCount() + 1 >= CS_inventory.InventoryMaxSize())

@@ -62,12 +62,6 @@ public class PlayerInfo : Root_Common
 
         CS_itemEffect.LoadItemInfo_start_Init();
 
-        CS_uiManager.is_play = true;
-        if (!CS_player.is_play)
-        {
-            CS_player.PlayerState(true);
-        }
-
         CS_uiManager.SkillTreeSetting((UISkillType)((int)UISkillType.Skill_Fire + Get_RecordPlayerInfo(_slot, SM_SaveList.SkillType)));
         CS_uiManager.Skill_Init_start();
 
@@ -217,12 +211,6 @@ public class PlayerInfo : Root_Common
                 CS_itemEffect.LoadItemInfo_EQUIP(i, Item_Info(_equip[i]));
             }
         }
-    }
-
-    void OnApplicationQuit()
-    {
-        Record_LastPlayTime();
-        PlayerPrefs.Save();
     }
 
     string Str_Key(int i_slot, string Str_name)

@@ -8,7 +8,6 @@ public class Test_1Sample : Root_Common
     public Transform Trans_boltOwner;       // 마지막 줄기
     public Vector3 Vec3_boltStart, Vec3_boltEnd;
     public float f_boltLife;                // 남은 표시 시간
-    public int i_boltCount;
 
     public void LightningLVEffect(int i_level)
     {
@@ -23,7 +22,6 @@ public class Test_1Sample : Root_Common
         Vec3_boltStart = Vec3_start;
         Vec3_boltEnd = Vec3_end;
         f_boltLife = 0.1f;
-        i_boltCount++;
     }
 
     void LateUpdate()

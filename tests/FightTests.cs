@@ -5,43 +5,6 @@ using Scn = Root_Common.SceneType;
 /* jobs 8, 11-14 and 25: moving, attacking, enemies, traps, bosses, loot and the camera, played with sticks, keys and walking */
 public class FightTests
 {
-    static Vector3 At(string path) { return Play.Find(path).transform.position; }
-    static bool Until(System.Func<bool> done, float seconds)
-    {
-        for (float t = 0; !done(); t += 0.1f)
-        {
-            if (t > seconds) return false;
-            Play.Do("wait 0.1");
-        }
-        return true;
-    }
-
-    /* a new character of the class on a floor, running as with the rush buff (the floors are long) */
-    static void Floor(int i_class, Scn scene)
-    {
-        Play.Start();
-        Random.seed = 1;
-        Play.NewCharacter(i_class);
-        Play.Player.MoveScene(scene, false);
-        Play.Do("wait 2");
-        Play.Player.Set_MoveSpeed(3);
-    }
-
-    /* the left stick toward the point until the player stands on it */
-    static void WalkTo(Vector3 to)
-    {
-        System.IFormatProvider c = System.Globalization.CultureInfo.InvariantCulture;
-        for (int i = 0; i < 50; i++)
-        {
-            Vector3 d = to - Play.Player.transform.position;
-            d.y = 0;
-            if (d.magnitude < 0.3f) break;
-            float t = System.Math.Clamp(d.magnitude / Play.Player.f_moveSpeed, 0.02f, 0.5f);
-            Play.Do(string.Format(c, "stick left {0:F2} {1:F2}", -d.z, d.x), string.Format(c, "wait {0:F2}", t));
-        }
-        Play.Do("stick left up");
-    }
-
     [Fact]
     public void Job08_SticksMoveTurnAndFireTheBaseSkill()
     {
@@ -85,16 +48,16 @@ public class FightTests
     [Fact]
     public void Job11_EnemiesOfTheLockedRoomFightDieAndOpenIt()
     {
-        Floor(0, Scn.Level_0_1_cave_Enter);
-        WalkTo(At("LockedRoom") - new Vector3(3.5f, 0, 0));
+        Play.Floor(0, Scn.Level_0_1_cave_Enter);
+        Play.WalkTo(Play.At("LockedRoom") - new Vector3(3.5f, 0, 0));
         Assert.NotNull(Play.Find("LockedRoom/Door"));
         Assert.Equal(6, Play.Count("Enemy_Skull(Clone)"));
         Play.Do("stick right 0 1");
-        Assert.True(Until(() => Play.Find("Hit_Fire(Clone)") != null, 2));
+        Assert.True(Play.Until(() => Play.Find("Hit_Fire(Clone)") != null, 2));
         Assert.Contains("DamageLabel(Clone) \"4\"", Play.Out.ToString());
         Assert.True(Play.UI.CharEnergy_HP < 25);
         Assert.NotNull(Play.Find("LockedRoom/Door"));
-        Assert.True(Until(() => Play.Find("LockedRoom/Door") == null, 5));
+        Assert.True(Play.Until(() => Play.Find("LockedRoom/Door") == null, 5));
         Play.Do("stick right up");
         Assert.Null(Play.Find("LockedRoom/Door"));
         Assert.Equal(3, Play.Count("Enemy_Skull(Clone)"));
@@ -107,7 +70,7 @@ public class FightTests
         Assert.Equal(Root_Common.SpawnList.Enemy_Skull_Poison, poison.SpawnType);
         Assert.Equal(22, poison.i_enemyHPMax);
         Play.Do("stick right 0 1");
-        Assert.True(Until(() => !poison.gameObject.activeSelf, 8));
+        Assert.True(Play.Until(() => !poison.gameObject.activeSelf, 8));
         Play.Do("stick right up", "wait 4");
         Assert.Equal(66 + 55, Play.UI.CharEnergy_EXP);
         Assert.Equal(12 + 25, Play.UI.CharAbility_Gold);
@@ -118,14 +81,14 @@ public class FightTests
     [Fact]
     public void Job12_TheSpikeTrapHurtsWhoWalksOntoIt()
     {
-        Floor(0, Scn.Level_0_1_cave_Enter);
+        Play.Floor(0, Scn.Level_0_1_cave_Enter);
         Play.UI.CharSkillPoint = 1;
         Play.Do("click Btn_Skill", "click Passive_healthup/SkillUpgrade", "click AllSet/Btn_Exit");
-        Vector3 trap = At("Trap_UpDown");
-        WalkTo(new Vector3(13, 0, 4));
-        WalkTo(new Vector3(trap.x, 0, 4));
+        Vector3 trap = Play.At("Trap_UpDown");
+        Play.WalkTo(new Vector3(13, 0, 4));
+        Play.WalkTo(new Vector3(trap.x, 0, 4));
         Assert.Equal(50, Play.UI.CharEnergy_HP);
-        WalkTo(trap);
+        Play.WalkTo(trap);
         Assert.InRange(Play.UI.CharEnergy_HP, 17, 18);
         Assert.Empty(Engine.exceptions);
     }
@@ -133,14 +96,11 @@ public class FightTests
     [Fact]
     public void Job13_TheKnightsBarFollowsHisHpAndHisDeathDropsBossBoxes()
     {
-        Floor(0, Scn.Level_0_5_caveBoss_Enter);
-        Play.UI.ItemOption_AddDamage(100);
-        Play.Do("key X");
-        WalkTo(At("BossRoom"));
+        Play.BossFloor(Scn.Level_0_5_caveBoss_Enter, 100, "BossRoom");
         Assert.Equal(1f, Play.Get<UISlider>("BossHPBar").value);
         Play.Do("stick right 0 1", "wait 2");
         Assert.InRange(Play.Get<UISlider>("BossHPBar").value, 0.01f, 0.99f);
-        Assert.True(Until(() => Play.Find("BossHPBar") == null, 5));
+        Assert.True(Play.Until(() => Play.Find("BossHPBar") == null, 5));
         Play.Do("wait 2", "stick right up");
         Assert.Null(Play.Find("Enemy_BossKnight(Clone)"));
         Assert.Equal(2, Play.Count("BossDropItemBox_Normal(Clone)"));
@@ -151,19 +111,19 @@ public class FightTests
     [Fact]
     public void Job14_TheItemBoxGivesAnItemAndTheChestsGoldReachesTheLabel()
     {
-        Floor(0, Scn.Level_0_1_cave_Enter);
+        Play.Floor(0, Scn.Level_0_1_cave_Enter);
         Play.Do("key X");
         ItemEffect items = Play.Player.GetComponent<ItemEffect>();
         int n = items.InventoryItemCount();
-        WalkTo(At("ItemBox_Big"));
-        Assert.True(Until(() => items.InventoryItemCount() == n + 1, 2));
+        Play.WalkTo(Play.At("ItemBox_Big"));
+        Assert.True(Play.Until(() => items.InventoryItemCount() == n + 1, 2));
         Play.Do("click Btn_Item");
         Assert.Matches("^(ring|staff|amul)_[NRE]_[0-9]+$", Play.Get<UISprite>("InventoryList/Grid/Slot(Clone)").spriteName);
         Play.Do("click AllSet/Btn_Exit");
-        WalkTo(At("ItemBox_Chest"));
-        Assert.True(Until(() => Play.Text("HUD/GoldGet").StartsWith("+"), 3));
+        Play.WalkTo(Play.At("ItemBox_Chest"));
+        Assert.True(Play.Until(() => Play.Text("HUD/GoldGet").StartsWith("+"), 3));
         Assert.Equal(0, Play.UI.CharAbility_Gold);
-        Assert.True(Until(() => Play.UI.CharAbility_Gold > 0, 4));
+        Assert.True(Play.Until(() => Play.UI.CharAbility_Gold > 0, 4));
         Assert.InRange(Play.UI.CharAbility_Gold, 40, 100);
         Assert.Equal(" ", Play.Text("HUD/GoldGet"));
         Assert.Empty(Engine.exceptions);
@@ -173,14 +133,14 @@ public class FightTests
     [Fact]
     public void ItemBox_AFullBagLeavesItsItemOnTheGround()
     {
-        Floor(0, Scn.Level_0_1_cave_Enter);
+        Play.Floor(0, Scn.Level_0_1_cave_Enter);
         Play.Do("key X");
         ItemEffect items = Play.Player.GetComponent<ItemEffect>();
         for (int i = 0; i < 9; i++)
             items.GetInventory_Item(Root_Common.ItemType.Item_RING, Root_Common.ItemGrade.Normal, items.GetItemIndex(Root_Common.ItemType.Item_RING, Root_Common.ItemGrade.Normal));
-        WalkTo(At("ItemBox_Big"));
-        Assert.True(Until(() => Play.Find("DropItemBox(Clone)") != null, 2));
-        WalkTo(At("DropItemBox(Clone)"));
+        Play.WalkTo(Play.At("ItemBox_Big"));
+        Assert.True(Play.Until(() => Play.Find("DropItemBox(Clone)") != null, 2));
+        Play.WalkTo(Play.At("DropItemBox(Clone)"));
         Play.Do("wait 0.5");
         Assert.NotNull(Play.Find("DropItemBox(Clone)"));
         Assert.Equal(8, items.InventoryItemCount());
@@ -191,12 +151,12 @@ public class FightTests
     [Fact]
     public void PoisonTrap_TheResistPassiveLowersEachTick()
     {
-        Floor(0, Scn.Level_0_2_cave_Enter);
+        Play.Floor(0, Scn.Level_0_2_cave_Enter);
         Play.UI.Set_CharExp_Accumulation(4800);
         Play.Do("click Btn_Skill", "click Passive_healthup/SkillUpgrade", "click Passive_healthup/SkillUpgrade", "click AllSet/Btn_Exit");
-        Vector3 trap = At("SpawnArea/Enemy_PoisonTrap");
-        WalkTo(trap);
-        WalkTo(trap - new Vector3(20, 0, 0));
+        Vector3 trap = Play.At("SpawnArea/Enemy_PoisonTrap");
+        Play.WalkTo(trap);
+        Play.WalkTo(trap - new Vector3(20, 0, 0));
         /* the HP a poison tick takes, seen frame by frame */
         System.Func<float> Tick = () =>
         {
@@ -220,15 +180,12 @@ public class FightTests
     [Fact]
     public void Summoner_CallsItsSummonsAndDropsRareBoxes()
     {
-        Floor(0, Scn.Level_1_5_catacombBoss_Enter);
-        Play.UI.ItemOption_AddDamage(300);
-        Play.Do("key X");
-        WalkTo(At("BossTrigger"));
+        Play.BossFloor(Scn.Level_1_5_catacombBoss_Enter, 300, "BossTrigger");
         Assert.Equal(1f, Play.Get<UISlider>("BossHPBar").value);
         Assert.Null(Play.Find("Enemy_Skull(Clone)"));
         Play.Do("stick right 0 1");
-        Assert.True(Until(() => Play.Find("Enemy_Skull(Clone)") != null, 4));
-        Assert.True(Until(() => Play.Count("BossDropItemBox_Rare(Clone)") == 2, 10));
+        Assert.True(Play.Until(() => Play.Find("Enemy_Skull(Clone)") != null, 4));
+        Assert.True(Play.Until(() => Play.Count("BossDropItemBox_Rare(Clone)") == 2, 10));
         Assert.Null(Play.Find("BossHPBar"));
         Assert.Empty(Engine.exceptions);
     }
@@ -237,19 +194,16 @@ public class FightTests
     [Fact]
     public void LastBoss_SubEnemiesComeFirstThenItDropsAnEpicBox()
     {
-        Floor(0, Scn.Level_2_5_dungeonBoss_Enter);
-        Play.UI.ItemOption_AddDamage(3000);
-        Play.Do("key X");
-        WalkTo(At("SubEnemy"));
+        Play.BossFloor(Scn.Level_2_5_dungeonBoss_Enter, 3000, "SubEnemy");
         Assert.NotNull(Play.Find("SubEnemy/Door"));
         Assert.Equal(1, Play.Count("Enemy_Orc(Clone)"));
-        Assert.True(Until(() => Play.Find("SubEnemy/Door") == null, 2));
+        Assert.True(Play.Until(() => Play.Find("SubEnemy/Door") == null, 2));
         Assert.Equal(2, Play.Count("Enemy_Orc(Clone)"));
         Assert.Null(Play.Find("BossHPBar"));
-        WalkTo(At("BossTrigger"));
+        Play.WalkTo(Play.At("BossTrigger"));
         Assert.Equal(1f, Play.Get<UISlider>("BossHPBar").value);
         Play.Do("stick right 0 1");
-        Assert.True(Until(() => Play.Find("BossDropItemBox_Epic(Clone)") != null, 10));
+        Assert.True(Play.Until(() => Play.Find("BossDropItemBox_Epic(Clone)") != null, 10));
         Assert.Empty(Engine.exceptions);
     }
 
@@ -257,21 +211,21 @@ public class FightTests
     [Fact]
     public void Job25_TheCameraFollowsShakesAndDrawsLightningAtItsLevel()
     {
-        Floor(2, Scn.Level_0_5_caveBoss_Enter);
+        Play.Floor(2, Scn.Level_0_5_caveBoss_Enter);
         Play.UI.Set_CharExp_Accumulation(4800);
         Play.Do("click Btn_Skill");
         for (int i = 0; i < 4; i++) Play.Do("click BaseSkill_1/SkillUpgrade");
         Play.Do("click AllSet/Btn_Exit", "key X");
         Play.UI.ItemOption_AddDamage(1000);
-        WalkTo(At("BossRoom"));
+        Play.WalkTo(Play.At("BossRoom"));
         Transform cam = GameObject.FindWithTag("PlayerCam").transform;
         Assert.Equal(Play.Player.transform.position, cam.position);
         Test_1Sample bolt = Camera.main.GetComponent<Test_1Sample>();
         Play.Do("stick right 0 1", "wait 1");
         Assert.Equal(1, bolt.i_lightningLV);
-        Assert.True(bolt.i_boltCount > 0);
-        Assert.True(Until(() => cam.position != Play.Player.transform.position, 8));
-        Assert.True(Until(() => cam.position == Play.Player.transform.position, 1));
+        Assert.NotEqual(bolt.Vec3_boltStart, bolt.Vec3_boltEnd);
+        Assert.True(Play.Until(() => cam.position != Play.Player.transform.position, 8));
+        Assert.True(Play.Until(() => cam.position == Play.Player.transform.position, 1));
         Assert.Empty(Engine.exceptions);
     }
 }

@@ -7,19 +7,6 @@ public class HudTests
 {
     static float Fill(string path) { return Play.Get<UISprite>(path).fillAmount; }
 
-    /* waits (0.5 s steps, at most the given seconds) until the object shows */
-    static void Until(string path, float seconds)
-    {
-        for (float t = 0; t < seconds && Play.Find(path) == null; t += 0.5f) Play.Do("wait 0.5");
-    }
-
-    static void Town()
-    {
-        Play.Start();
-        Play.NewCharacter(0);
-        Play.Do("wait 1");
-    }
-
     /* walks into the town gateway: the first time it leads to cave 1 */
     static void ToCave() { Play.Do("stick left 0 1", "wait 2.5", "stick left up", "wait 3"); }
 
@@ -31,13 +18,13 @@ public class HudTests
     {
         ToCave();
         Play.Do("stick left 0 1", "wait 3", "stick left up");
-        Until("PauseMenu/Btn_ReStart", 30);
+        Play.Until(() => Play.Find("PauseMenu/Btn_ReStart") != null, 30);
     }
 
     [Fact]
     public void Job17_PotionRestoresManaAndCountGoesDown()
     {
-        Town();
+        Play.Town();
         Shoot();
         Assert.Equal(0.9f, Fill("MPBar/MP"), 2);
         Play.UI.PotionCenter(true, Bar.MP, 1);
@@ -50,7 +37,7 @@ public class HudTests
     [Fact]
     public void PotionDoesNothingWhenNoneLeftOrCoolingDown()
     {
-        Town();
+        Play.Town();
         Shoot();
         Play.Do("click Potion_MP");
         Assert.True(Fill("MPBar/MP") < 1f);
@@ -67,7 +54,7 @@ public class HudTests
     [Fact]
     public void Job18_BarsLevelPauseDeathAndRevival()
     {
-        Town();
+        Play.Town();
         Shoot();
         float mp = Fill("MPBar/MP");
         Play.Do("wait 2");
@@ -98,7 +85,7 @@ public class HudTests
     [Fact]
     public void RevivalNeedsAJewelRestartReturnsToTown()
     {
-        Town();
+        Play.Town();
         DieInCave();
         Play.Do("click Btn_Revival");
         Assert.NotNull(Play.Find("PauseMenu/Revival_NotEnoughJewel"));
@@ -114,7 +101,7 @@ public class HudTests
     [Fact]
     public void Job22_PortalReturnsToTown()
     {
-        Town();
+        Play.Town();
         ToCave();
         Assert.Equal("cave1", Engine.loadedScene);
         Play.Do("click Btn_Portal", "wait 2");
@@ -128,7 +115,7 @@ public class HudTests
     [Fact]
     public void PortalCancelledByMovingOrBeingHit()
     {
-        Town();
+        Play.Town();
         ToCave();
         Play.Do("click Btn_Portal", "wait 1", "stick left 0 1");
         Assert.Null(Play.Find("Portal/PortalGauge"));
@@ -146,10 +133,10 @@ public class HudTests
     [Fact]
     public void Job23_EventDungeonWavesCome()
     {
-        Town();
+        Play.Town();
         ToTomb();
         Assert.Equal("tomb", Engine.loadedScene);
-        Until("EventDungeon/WaveLV", 25);
+        Play.Until(() => Play.Find("EventDungeon/WaveLV") != null, 25);
         Assert.Equal("1", Play.Text("EventDungeon/WaveLV"));
         Assert.NotNull(Play.Find("Enemy_Skull(Clone)"));
         Assert.Empty(Engine.exceptions);
@@ -158,13 +145,13 @@ public class HudTests
     [Fact]
     public void EventDungeonFailsWhenEnemiesPileUp()
     {
-        Town();
+        Play.Town();
         ToTomb();
         EventDungeon ed = Play.Get<EventDungeon>("WaveCenter");
         ed.i_spawnEnemyCount = 100;
         Play.Do("wait 22");
         Assert.True(Play.Get<UILabel>("EventDungeon/FailTimeCount").enabled);
-        Until("EventDungeon/Fail", 35);
+        Play.Until(() => Play.Find("EventDungeon/Fail") != null, 35);
         Assert.NotNull(Play.Find("EventDungeon/Fail"));
         Assert.Equal("0", Play.Text("EventDungeon/FailTimeCount"));
         Assert.False(ed.ThisPlay);
@@ -174,7 +161,7 @@ public class HudTests
     [Fact]
     public void Job24_BgmPerSceneAndPooledEffects()
     {
-        Town();
+        Play.Town();
         AudioSource bgm = Play.Get<AudioSource>("SoundCenter(Clone)");
         Assert.Equal("BGM_Town", bgm.clip.name);
         Play.Do("click Btn_Store");

@@ -62,6 +62,7 @@ public class SkillTests
         Play.UI.Set_CharExp_Accumulation(400);
         Play.Do("click Btn_Skill", "click BaseSkill_1/SkillUpgrade");
         Assert.Equal("2", Play.Text("BaseSkill_1/LV"));
+        Assert.Equal("1", Play.Text("BaseSkill_2/LV"));
         Assert.Equal("0", Play.Text("SkillWindow/SkillPoint"));
         Assert.Equal(7f, Play.UI.Get_SkillLVDamage(Skill.FireBall));
         Play.Do("click AllSet/Btn_Exit", "key Z", "stick left 1 0", "wait 2", "stick left up");
