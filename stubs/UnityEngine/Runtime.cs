@@ -19,16 +19,12 @@ namespace UnityEngine
 
     public static class Debug
     {
-        /* every line also goes here, so the host and tests can read what happened */
-        public static System.Action<string> logged;
-
         public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
         public static void LogError(object message) { Write("Error: " + message); }
 
         static void Write(string s)
         {
             System.Console.WriteLine(s);
-            if (logged != null) logged(s);
         }
     }
 
