@@ -414,13 +414,15 @@ public class Enemy_Boss_Last : Root_Common
 
 	IEnumerator SecDamage_Skill_IceSlow()
 	{
-		float _f_prevSpeed = Syst_navMesh.speed;
+		float _f_prevSpeed = f_moveSpeed;
 
-		Syst_navMesh.speed = _f_prevSpeed / 2f;
+		f_moveSpeed = _f_prevSpeed / 2f;					//공격이 끝나면 Set_MoveSpeed(f_moveSpeed)로 느린 속도
+		Syst_navMesh.speed = Syst_navMesh.speed / 2f;
 
 		yield return new WaitForSeconds(8f);
 
-		Syst_navMesh.speed = _f_prevSpeed;
+		f_moveSpeed = _f_prevSpeed;
+		Syst_navMesh.speed = Syst_navMesh.speed * 2f;
 
         is_secDamage[1] = false;
 	}

@@ -213,7 +213,7 @@ public class Enemy_Boss_knight : Root_Common
                 Syst_navMesh.Stop();
                 Trans_this.LookAt(Trans_player.position);
                 yield return StartCoroutine(AttackLogic());
-                Syst_navMesh.Resume();
+                if (!is_confuse) Syst_navMesh.Resume();
                 is_attack = false;
             }
             yield return null;
@@ -539,10 +539,12 @@ public class Enemy_Boss_knight : Root_Common
     //얼음 슬로우효과
     private IEnumerator SecDamage_Skill_IceSlow()
     {
-        float _f_prevSpeed = Syst_navMesh.speed;
-        Syst_navMesh.speed = _f_prevSpeed / 2;
+        float _f_prevSpeed = f_moveSpeed;
+        f_moveSpeed = _f_prevSpeed / 2;                 //버프가 끝나도 느린 속도
+        Syst_navMesh.speed = Syst_navMesh.speed / 2;
         yield return new WaitForSeconds(8f);
-        Syst_navMesh.speed = _f_prevSpeed;
+        f_moveSpeed = _f_prevSpeed;
+        Syst_navMesh.speed = Syst_navMesh.speed * 2;
         is_secDamage[1] = false;
     }
     private IEnumerator SecDamage_Skill_Confuse()
@@ -551,7 +553,7 @@ public class Enemy_Boss_knight : Root_Common
         Anim_anim.SetBool("is_confuse", is_confuse);
         Syst_navMesh.Stop();
         yield return new WaitForSeconds(3);
-        Syst_navMesh.Resume();
+        if (!is_attack) Syst_navMesh.Resume();
         is_confuse = false;
         Anim_anim.SetBool("is_confuse", is_confuse);
         is_secDamage[1] = false;

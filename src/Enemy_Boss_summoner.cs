@@ -161,6 +161,7 @@ public class Enemy_Boss_summoner : Root_Common
             yield return null;
         }
 
+        while (is_play) yield return null;                          //--- 웨이브가 끝나도 쓰러질 때까지 남는다
         Die_Action();
     }
     IEnumerator NextSpawnDelay()

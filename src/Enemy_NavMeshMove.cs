@@ -522,7 +522,7 @@ public class Enemy_NavMeshMove : Root_Common
 
     Vector3 Char_BackPos()
     {
-        Vector3 Vec_temp = Trans_player.position * Vector3.Distance(Trans_this.position, Trans_player.position);
+        Vector3 Vec_temp = Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
         return Vec_temp;
     }
     IEnumerator Move_test()
@@ -643,7 +643,7 @@ public class Enemy_NavMeshMove : Root_Common
                 Collider_this.isTrigger = false;
                 break;
             }
-            f_clacDis = 1 - f_dis;
+            f_clacDis = 1 - f_dis / f_orignalDis;
             if (f_orignalDis != 0 && f_dis != 0)
             {
                 Mat_this.color = Color.Lerp(Color.white, Color.red, f_clacDis);
@@ -667,7 +667,7 @@ public class Enemy_NavMeshMove : Root_Common
                 break;
             }
         }
-        Die_Action();
+        is_search = false;      // Move_SkullBomb 이 Die_Action 을 한번만 부른다
     }
     IEnumerator FleeState_Delay()
     {
@@ -971,6 +971,7 @@ public class Enemy_NavMeshMove : Root_Common
     {
         float f_prevSpeed = Syst_navMesh.speed;
         Syst_navMesh.speed = f_prevSpeed / 2;
+        f_moveSpeed /= 2;       // 이동 루프는 매 프레임 f_moveSpeed 로 속도를 다시 맞춘다
         float f_time = 8f;
         while (is_search)
         {
@@ -982,6 +983,7 @@ public class Enemy_NavMeshMove : Root_Common
         if (!is_search)
             yield break;
         Syst_navMesh.speed = f_prevSpeed;
+        f_moveSpeed *= 2;
         is_secDamage[1] = false;
     }
     private IEnumerator SecDamage_Skill_Confuse()

@@ -941,7 +941,7 @@ public class EventDungeon : Root_Common {
 				SameEnemySpawnTool_Count(SpawnList.Enemy_Orc_TypeB_Axe, EnemyClass.EClass_Hard, false, 5, 15, 2);
 				SameEnemySpawnTool_Count(SpawnList.Enemy_Mummy, EnemyClass.EClass_Hard, false, 8, 5, 4);
 				yield return StartCoroutine(EventDungeon_Delay(0.4f));
-				SameEnemySpawnTool_Count(SpawnList.Enemy_Skull_Sword, EnemyClass.EClass_Hard, false, 1, 17, 3);
+				SameEnemySpawnTool_Count(SpawnList.Enemy_Skull_Sword, EnemyClass.EClass_Hard, false, 1, 15, 3);
 				yield return StartCoroutine(EventDungeon_Delay(0.4f));
 				SameEnemySpawnTool_Count(SpawnList.Enemy_Zombie_TypeC, EnemyClass.EClass_Hard, false, 7, 3, 4);
 				yield return StartCoroutine(EventDungeon_Delay(0.4f));

@@ -123,17 +123,16 @@ public class FixItemBox : Root_Common {
             case ItemBoxType.ItemBox_Big_3:
             case ItemBoxType.ItemBox_Big_4:
                 i = 2;
-
-                #region ::: TEST :::
-
-                StartCoroutine(TEST_Call());
-
-                #endregion
-
                 break;
             default:
                 break;
         }
+
+        #region ::: TEST :::
+
+        StartCoroutine(TEST_Call());
+
+        #endregion
 
         Anim_this.SetFloat("f_type", i);
     }
@@ -165,6 +164,12 @@ public class FixItemBox : Root_Common {
             int _i_getGold = iRand(i_getGoldMin, i_getGoldMax);
             Setting_ItemGold(_i_getGold);
         }
+        else if (i_getItem_Kind == 1)
+        {
+            //--- 포션 : HP 또는 MP 하나
+            CS_soundManager.SoundCenter(AudioStateType.Effect_DropItem);
+            GameObject.FindWithTag("UIManager").GetComponent<UIManager>().PotionCenter(true, iRand(2) == 0 ? UIUpdateType.HP : UIUpdateType.MP, 1);
+        }
         else if (i_getItem_Kind == 2)
         {
             Setting_Item();
@@ -192,7 +197,7 @@ public class FixItemBox : Root_Common {
         
         for (int i = 0; i < _count; i++)
         {
-            CS_spawnManager.Spawn_Gold(SpawnList.Gold, Mathf.RoundToInt(i_goldValue / _count), RandomPos());
+            CS_spawnManager.Spawn_Gold(SpawnList.Gold, Mathf.RoundToInt((float)i_goldValue / _count), RandomPos());
         }
     }
 

@@ -44,7 +44,7 @@ public class GateWayList : Root_Common {
 		for (int i=0; i<i_gatewaySizeY; i++)
 		{
 			for (int j=0; j< i_gatewaySizeX; j++) {
-				Vec3_pos[i + j] = XYZ(f_basePosXY[0], f_basePosXY[1] + (f_posXY[1] * i), -10f);
+				Vec3_pos[i * i_gatewaySizeX + j] = XYZ(f_basePosXY[0], f_basePosXY[1] + (f_posXY[1] * i), -10f);
 			}
 		}
 

@@ -164,7 +164,7 @@ public class ItemEffect : Root_Common{
             }
 
             //아이템 칸 번호 재정렬
-            ItemEQUIP_Sort(_newItem.i_inventoryCount);
+            ItemEQUIP_Sort(_item.i_inventoryCount);
 
             //장비 착용
             switch (_item._type)

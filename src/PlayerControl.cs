@@ -193,6 +193,10 @@ public class PlayerControl : Root_Common
                 CS_uiManager.NoThingAction_Effect(is_doubleRecovering);
             }
         }
+        else if (Check_LJS || Check_RJS)
+        {
+            is_double_recover = false;      /* 2초 안에 움직이면 타이머를 다시 센다 */
+        }
         
     }
 
@@ -312,7 +316,7 @@ public class PlayerControl : Root_Common
     {
         if (f_joyStickAngle[0] != 0.0f && f_joyStickAngle[1] != 0.0f)
         {
-            if (f_joyStickAngle[0] < f_joyStickAngle[1] - 90.0f || f_joyStickAngle[0] > f_joyStickAngle[1] + 90.0f)
+            if (Mathf.Abs(Mathf.DeltaAngle(f_joyStickAngle[0], f_joyStickAngle[1])) > 90.0f)
             {
                 /* 캐릭터를 후방이동 상태로 변경함 */
                 if (!Anim_this.GetBool("is_backwalk")) {
@@ -322,7 +326,7 @@ public class PlayerControl : Root_Common
                     Anim_this.SetFloat("f_speed", 0.0f);
                     f_moveRunActionDelay = 0.0f;
                 }
-                f_joyStickAngle[0] = move.Axis2Angle() + 45.0f;
+                f_joyStickAngle[0] = move.Axis2Angle() + 90.0f;
                 if (!Anim_this.GetBool("is_hit"))
                 {
                     Vec3_localDirection = Trans_this.InverseTransformDirection(new Vector3(move.joystickAxis.y, 0, -move.joystickAxis.x)).normalized;

@@ -437,6 +437,9 @@ public class SkillBook : Root_Common // 스킬 이미지
         float f_temptmp = 0f;
         switch (CS_uiManager.Require_SkillUpgradeList(UISkillType.Passive_rush))
         {
+            case 0:
+                f_temptmp = 0f;
+                break;
             case 1:
                 f_temptmp = 0.05f;
                 break;

@@ -1701,6 +1701,7 @@ public class UIManager : Root_Common {
                 {
                     _i_skillPoint += i_SkillLV[i];
                 }
+                if (is_ApplyAllSkill[i]) _i_skillPoint -= i_ItemOption_AllSkill + i_itemOptionSkillLV[i];      //--- 아이템이 올린 레벨은 포인트가 아니다
             }
 
             _i_skillPoint += CharSkillPoint;
@@ -1899,7 +1900,7 @@ public class UIManager : Root_Common {
         {
             if (i == 0 || i == 2)
             {
-                i_SkillLV[i] = 1;
+                i_SkillLV[i] = is_ApplyAllSkill[i] ? 1 + i_ItemOption_AllSkill + i_itemOptionSkillLV[i] : 1;       //--- 장착 아이템 레벨은 남긴다
             }
             else
             {

@@ -1,10 +1,13 @@
 using UnityEngine;
 using Xunit;
 using Scn = Root_Common.SceneType;
+using Kind = Root_Common.SpawnList;
 
 /* jobs 8, 11-14 and 25: moving, attacking, enemies, traps, bosses, loot and the camera, played with sticks, keys and walking */
 public class FightTests
 {
+    static SpawnManager Spawner { get { return GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>(); } }
+
     [Fact]
     public void Job08_SticksMoveTurnAndFireTheBaseSkill()
     {
@@ -116,6 +119,9 @@ public class FightTests
         ItemEffect items = Play.Player.GetComponent<ItemEffect>();
         int n = items.InventoryItemCount();
         Play.WalkTo(Play.At("ItemBox_Big"));
+        /* the item falls within 2 of the box: walk onto it when it fell beside the player */
+        Assert.True(Play.Until(() => Play.Find("DropItemBox(Clone)") != null || items.InventoryItemCount() == n + 1, 2));
+        if (Play.Find("DropItemBox(Clone)") != null) Play.WalkTo(Play.At("DropItemBox(Clone)"));
         Assert.True(Play.Until(() => items.InventoryItemCount() == n + 1, 2));
         Play.Do("click Btn_Item");
         Assert.Matches("^(ring|staff|amul)_[NRE]_[0-9]+$", Play.Get<UISprite>("InventoryList/Grid/Slot(Clone)").spriteName);
@@ -187,6 +193,86 @@ public class FightTests
         Assert.True(Play.Until(() => Play.Find("Enemy_Skull(Clone)") != null, 4));
         Assert.True(Play.Until(() => Play.Count("BossDropItemBox_Rare(Clone)") == 2, 10));
         Assert.Null(Play.Find("BossHPBar"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    /* outlived, the waves end and the summoner stays, bar and all, until it is killed */
+    [Fact]
+    public void Summoner_OutlivedWavesLeaveItStandingUntilKilled()
+    {
+        Play.BossFloor(Scn.Level_1_5_catacombBoss_Enter, 300, "BossTrigger");
+        /* each wave's summons die as they come (as when their HP runs out), so the next wave comes at once */
+        for (int i = 0; i < 100; i++)
+        {
+            foreach (GameObject g in Engine.AllObjects)
+                if (g.activeInHierarchy && g.GetComponent<Enemy_NavMeshMove>() != null) g.GetComponent<Enemy_NavMeshMove>().is_search = false;
+            Play.Do("wait 0.1");
+        }
+        Assert.Null(Play.Find("Enemy_Skull(Clone)"));
+        Assert.Equal(0, Play.Count("BossDropItemBox_Rare(Clone)"));
+        Assert.Equal(1f, Play.Get<UISlider>("BossHPBar").value);
+        Play.Do("stick right 0 1");
+        Assert.True(Play.Until(() => Play.Count("BossDropItemBox_Rare(Clone)") == 2, 10));
+        Assert.Null(Play.Find("BossHPBar"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    /* an archer in its flee state heads for the point as far beyond it as the player is on this side */
+    [Fact]
+    public void FleeingArcher_RunsAwayFromThePlayer()
+    {
+        Play.Floor(0, Scn.Level_0_1_cave_Enter);
+        Play.Do("key X");
+        Spawner.Spawn(Kind.Enemy_Skull_Archar, Root_Common.EnemyClass.EClass_Easy, false, Play.Player.transform.position + new Vector3(4, 0, 0), 0, false);
+        Enemy_NavMeshMove archer = Play.Get<Enemy_NavMeshMove>("Enemy_Skull(Clone)");
+        archer.is_Flee = true;
+        Play.Do("wait 3");
+        Vector3 away = archer.transform.position * 2 - Play.Player.transform.position;
+        Assert.Equal(away.x, archer.GetComponent<NavMeshAgent>().destination.x, 1);
+        Assert.Equal(away.z, archer.GetComponent<NavMeshAgent>().destination.z, 1);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    /* the ice wall (an ice wizard's first skill) halves a chasing skull's speed for eight seconds */
+    [Fact]
+    public void IceFreezing_SlowsAChasingSkullForEightSeconds()
+    {
+        Play.Floor(1, Scn.Level_0_1_cave_Enter);
+        Play.Do("key X");
+        Play.UI.Set_CharExp_Accumulation(400);
+        Play.Do("click Btn_Skill", "click Skill_1/SkillUpgrade", "click AllSet/Btn_Exit", "click Skill_no1", "wait 0.6");
+        Spawner.Spawn(Kind.Enemy_Skull, Root_Common.EnemyClass.EClass_Easy, false, Play.At("IceFreezing(Clone)"), 0, false);
+        NavMeshAgent agent = Play.Get<NavMeshAgent>("Enemy_Skull(Clone)");
+        System.Func<float> Fastest = () =>
+        {
+            float f = 0;
+            for (int i = 0; i < 50; i++) { Play.Do("wait 0.02"); f = System.Math.Max(f, agent.speed); }
+            return f;
+        };
+        Assert.Equal(0.5f, Fastest());
+        Play.Do("wait 7");
+        Assert.Equal(1f, Fastest());
+        Assert.Empty(Engine.exceptions);
+    }
+
+    /* a small box rolls its kind like the big one; this one holds only potions, and a potion is kept */
+    [Fact]
+    public void FixedBox_ASmallBoxRollsItsKindAndGivesAPotion()
+    {
+        Play.Floor(0, Scn.Level_0_1_cave_Enter);
+        GameObject g = Build.Obj("ItemBox_Small", null, null, false);
+        g.transform.position = Play.Player.transform.position + new Vector3(3, 0, 0);
+        Build.Box(g, Vector3.one);
+        g.AddComponent<Animator>();
+        FixItemBox box = g.AddComponent<FixItemBox>();
+        box._type = FixItemBox.ItemBoxType.ItemBox_Small_1;
+        box.is_check_itemPercent_Fix = true;
+        box.i_itemPercent_Potion = 100;
+        g.SetActive(true);
+        Play.WalkTo(g.transform.position);
+        Play.Do("wait 1.5");
+        Assert.Equal(1, Play.UI.PotionCenter(Root_Common.UIUpdateType.HP) + Play.UI.PotionCenter(Root_Common.UIUpdateType.MP));
+        Assert.Null(Play.Find("Gold(Clone)"));
         Assert.Empty(Engine.exceptions);
     }
 

@@ -158,6 +158,18 @@ public class HudTests
         Assert.Null(Play.Find("Enemy_Skull(Clone)"));
     }
 
+    /* the last main wave's second sub-wave calls fifteen swordsmen into one area of fifteen points */
+    [Fact]
+    public void EventDungeon_TheLastMainWaveSpawnsItsSecondSubWave()
+    {
+        Play.Town();
+        ToTomb();
+        Play.Get<EventDungeon>("WaveCenter").i_waveLV = 9;
+        Assert.True(Play.Until(() => Play.Find("EventDungeon/WaveLV") != null && Play.Text("EventDungeon/WaveLV") == "47", 40));
+        Play.Do("wait 3");
+        Assert.Empty(Engine.exceptions);
+    }
+
     [Fact]
     public void Job24_BgmPerSceneAndPooledEffects()
     {

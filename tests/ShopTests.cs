@@ -25,6 +25,23 @@ public class ShopTests
         Assert.Empty(Engine.exceptions);
     }
 
+    /* a ring worn in another slot's game leaves no mark: equipping from the first bag slot closes the gap there */
+    [Fact]
+    public void Equip_AfterAnotherSlotsGameKeepsTheBagInOrder()
+    {
+        Play.Town();
+        Items.GetInventory_Item(Type.Item_RING, Grade.Normal, 0);
+        Items.GetInventory_Item(Type.Item_RING, Grade.Normal, 1);
+        Play.Do("click Btn_Item", "click InventoryList/Grid/Slot(Clone)#2", "click Btn_Inventory_EQUIP", "click AllSet/Btn_Exit");
+        Play.Do("click Btn_Pause", "click Btn_GoTitle", "wait 3", "click GameStart", "click Slot2/NewGame", "click Generate", "wait 20");
+        for (int i = 2; i < 5; i++) Items.GetInventory_Item(Type.Item_RING, Grade.Normal, i);
+        Play.Do("click Btn_Item", "click InventoryList/Grid/Slot(Clone)#1", "click Btn_Inventory_EQUIP");
+        Assert.Equal("ring_N_3", Sprite("ItemWindow/Ring").spriteName);
+        Assert.Equal("ring_N_4", Sprite("InventoryList/Grid/Slot(Clone)#1").spriteName);
+        Assert.Equal("ring_N_5", Sprite("InventoryList/Grid/Slot(Clone)#2").spriteName);
+        Assert.Empty(Engine.exceptions);
+    }
+
     [Fact]
     public void Job16_StoreSellsPotionAndGearAndBuysBackForATenth()
     {

@@ -74,6 +74,25 @@ public class SkillTests
         Assert.Empty(Engine.exceptions);
     }
 
+    /* levels that an item gives are not points: the reset returns only the learned ones, keeps the item's level on the
+       base skill, and leaves rush (not learned) at no bonus */
+    [Fact]
+    public void SkillReset_ReturnsOnlyLearnedPointsAndKeepsItemLevels()
+    {
+        Play.Start();
+        Play.NewCharacter(0);
+        Play.UI.Set_CharExp_Accumulation(400);
+        Play.Do("click Btn_Skill", "click BaseSkill_1/SkillUpgrade", "click AllSet/Btn_Exit");
+        Play.UI.ItemOption_ActiveSkill(Root_Common.UISkillType.Skill_Fire, Skill.FireBall, 1);      /* as a +1 fireball ring does */
+        Play.Do("key Z", "stick left 1 0", "wait 2", "stick left up", "click Reset_SkillPoint", "click Reset_SkillPoint_Yes", "click Btn_Skill");
+        Assert.Equal(1, Play.UI.CharSkillPoint);
+        Assert.Equal("2", Play.Text("BaseSkill_1/LV"));
+        Assert.Equal(3.5f, Play.Player.f_moveSpeed);
+        Play.UI.ItemOption_ActiveSkill(Root_Common.UISkillType.Skill_Fire, Skill.FireBall, -1);
+        Assert.Equal("1", Play.Text("BaseSkill_1/LV"));
+        Assert.Empty(Engine.exceptions);
+    }
+
     /* the upgrade button shows only with a point, the skill's level and the skill before it */
     [Fact]
     public void SkillUpgrade_NeedsAPointTheLevelAndTheSkillBefore()

@@ -148,6 +148,13 @@ namespace UnityEngine
         public static int RoundToInt(float f) { return (int)System.Math.Round(f); }
         public static float Clamp01(float f) { return f < 0 ? 0 : (f > 1 ? 1 : f); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        public static float Abs(float f) { return System.Math.Abs(f); }
+        /* the shortest turn from current to target, -180..180 */
+        public static float DeltaAngle(float current, float target)
+        {
+            float d = (target - current) % 360f;
+            return d > 180f ? d - 360f : (d < -180f ? d + 360f : d);
+        }
     }
 
     /* int Range excludes max, float Range includes it */
