@@ -84,8 +84,8 @@ public static class Commands
     /* the active object whose path ends with the given one; "path#n" is the n-th of them (pooled copies share a name) */
     public static GameObject Find(string path)
     {
-        int n = 1, hash = path.LastIndexOf('#');
-        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash);
+        int n = 1, k, hash = path.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out k)) { n = k; path = path.Substring(0, hash); }
         if (path.Length == 0) return null;
         foreach (GameObject g in Engine.AllObjects)
         {
