@@ -522,7 +522,7 @@ public class Enemy_NavMeshMove : Root_Common
 
     Vector3 Char_BackPos()
     {
-        Vector3 Vec_temp = Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
+        Vector3 Vec_temp = Trans_this.position + (Trans_this.position - Trans_player.position);
         return Vec_temp;
     }
     IEnumerator Move_test()

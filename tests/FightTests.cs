@@ -68,7 +68,7 @@ public class FightTests
         Play.Do("wait 4");
         Assert.Equal(12, Play.UI.CharAbility_Gold);
         /* a poison skull (cave 2's) has its table's HP, takes several hits and pays its table's exp and gold */
-        GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>().Spawn(Root_Common.SpawnList.Enemy_Skull_Poison, Root_Common.EnemyClass.EClass_Easy, false, Play.Player.transform.position + new Vector3(4, 0, 0), 0, false);
+        Spawner.Spawn(Kind.Enemy_Skull_Poison, Root_Common.EnemyClass.EClass_Easy, false, Play.Player.transform.position + new Vector3(4, 0, 0), 0, false);
         Enemy_NavMeshMove poison = Play.Get<Enemy_NavMeshMove>("Enemy_Skull(Clone)#4");
         Assert.Equal(Root_Common.SpawnList.Enemy_Skull_Poison, poison.SpawnType);
         Assert.Equal(22, poison.i_enemyHPMax);
