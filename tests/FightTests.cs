@@ -3,13 +3,13 @@ using Xunit;
 using Scn = Root_Common.SceneType;
 using Kind = Root_Common.SpawnList;
 
-/* jobs 8, 11-14 and 25: moving, attacking, enemies, traps, bosses, loot and the camera, played with sticks, keys and walking */
+/* moving, attacking, enemies, traps, bosses, loot and the camera, played with sticks, keys and walking */
 public class FightTests
 {
     static SpawnManager Spawner { get { return GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>(); } }
 
     [Fact]
-    public void Job08_SticksMoveTurnAndFireTheBaseSkill()
+    public void SticksMoveTurnAndFireTheBaseSkill()
     {
         Play.Start();
         Play.NewCharacter(0);
@@ -49,7 +49,7 @@ public class FightTests
 
     /* the locked room of cave 1: it shuts on entering, its enemies come, chase, hit and are hit, and it opens when they are dead */
     [Fact]
-    public void Job11_EnemiesOfTheLockedRoomFightDieAndOpenIt()
+    public void EnemiesOfTheLockedRoomFightDieAndOpenIt()
     {
         Play.Floor(0, Scn.Level_0_1_cave_Enter);
         Play.WalkTo(Play.At("LockedRoom") - new Vector3(3.5f, 0, 0));
@@ -82,7 +82,7 @@ public class FightTests
     }
 
     [Fact]
-    public void Job12_TheSpikeTrapHurtsWhoWalksOntoIt()
+    public void TheSpikeTrapHurtsWhoWalksOntoIt()
     {
         Play.Floor(0, Scn.Level_0_1_cave_Enter);
         Play.UI.CharSkillPoint = 1;
@@ -97,7 +97,7 @@ public class FightTests
     }
 
     [Fact]
-    public void Job13_TheKnightsBarFollowsHisHpAndHisDeathDropsBossBoxes()
+    public void TheKnightsBarFollowsHisHpAndHisDeathDropsBossBoxes()
     {
         Play.BossFloor(Scn.Level_0_5_caveBoss_Enter, 100, "BossRoom");
         Assert.Equal(1f, Play.Get<UISlider>("BossHPBar").value);
@@ -112,7 +112,7 @@ public class FightTests
 
     /* cave 1's item box and, past the locked room, its chest */
     [Fact]
-    public void Job14_TheItemBoxGivesAnItemAndTheChestsGoldReachesTheLabel()
+    public void TheItemBoxGivesAnItemAndTheChestsGoldReachesTheLabel()
     {
         Play.Floor(0, Scn.Level_0_1_cave_Enter);
         Play.Do("key X");
@@ -295,7 +295,7 @@ public class FightTests
 
     /* a lightning wizard with its base skill at level 5 kills the knight: the camera stays on the player and shakes at his death */
     [Fact]
-    public void Job25_TheCameraFollowsShakesAndDrawsLightningAtItsLevel()
+    public void TheCameraFollowsShakesAndDrawsLightningAtItsLevel()
     {
         Play.Floor(2, Scn.Level_0_5_caveBoss_Enter);
         Play.UI.Set_CharExp_Accumulation(4800);

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Bar = Root_Common.UIUpdateType;
 
-/* jobs 17 potions, 18 HUD / levels / death / pause, 22 portal, 23 event dungeon, 24 sound, and their rules */
+/* potions, HUD / levels / death / pause, portal, event dungeon, sound, and their rules */
 public class HudTests
 {
     static float Fill(string path) { return Play.Get<UISprite>(path).fillAmount; }
@@ -22,7 +22,7 @@ public class HudTests
     }
 
     [Fact]
-    public void Job17_PotionRestoresManaAndCountGoesDown()
+    public void PotionRestoresManaAndCountGoesDown()
     {
         Play.Town();
         Shoot();
@@ -52,7 +52,7 @@ public class HudTests
     }
 
     [Fact]
-    public void Job18_BarsLevelPauseDeathAndRevival()
+    public void BarsLevelPauseDeathAndRevival()
     {
         Play.Town();
         Shoot();
@@ -99,7 +99,7 @@ public class HudTests
     }
 
     [Fact]
-    public void Job22_PortalReturnsToTown()
+    public void PortalReturnsToTown()
     {
         Play.Town();
         ToCave();
@@ -131,7 +131,7 @@ public class HudTests
     static void ToTomb() { Play.Do("stick left -1 1", "wait 3.5", "stick left up", "wait 3", "key X"); }
 
     [Fact]
-    public void Job23_EventDungeonWavesCome()
+    public void EventDungeonWavesCome()
     {
         Play.Town();
         ToTomb();
@@ -171,7 +171,7 @@ public class HudTests
     }
 
     [Fact]
-    public void Job24_BgmPerSceneAndPooledEffects()
+    public void BgmPerSceneAndPooledEffects()
     {
         Play.Town();
         AudioSource bgm = Play.Get<AudioSource>("SoundCenter(Clone)");

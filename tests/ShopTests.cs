@@ -3,14 +3,14 @@ using Xunit;
 using Type = Root_Common.ItemType;
 using Grade = Root_Common.ItemGrade;
 
-/* jobs 15 inventory, 16 store, 19 jewel shop, 20 ad buffs, 21 gold for exp, and their rules */
+/* inventory, store, jewel shop, ad buffs, gold for exp, and their rules */
 public class ShopTests
 {
     static ItemEffect Items { get { return GameObject.FindWithTag("Player_").GetComponent<ItemEffect>(); } }
     static UISprite Sprite(string path) { return Play.Get<UISprite>(path); }
 
     [Fact]
-    public void Job15_EquipChangesStatsAndDeleteRemoves()
+    public void EquipChangesStatsAndDeleteRemoves()
     {
         Play.Town();
         Items.GetInventory_Item(Type.Item_RING, Grade.Normal, 5);      // ring_N_6 : poison resist 20 %
@@ -43,7 +43,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void Job16_StoreSellsPotionAndGearAndBuysBackForATenth()
+    public void StoreSellsPotionAndGearAndBuysBackForATenth()
     {
         Play.Town();
         Play.UI.CharAbility_Gold = 200000;
@@ -84,7 +84,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void Job19_JewelsBuyGoldAndASkillPoint()
+    public void JewelsBuyGoldAndASkillPoint()
     {
         Play.Town();
         Play.Do("key Z", "click JewelShop", "click BuyGold_1000", "click Btn_Buy");
@@ -122,7 +122,7 @@ public class ShopTests
     static void ToAdsNpc() { Play.Do("stick left -1 0", "wait 2", "stick left up"); }
 
     [Fact]
-    public void Job20_AnAdViewBuysATimedBuff()
+    public void AnAdViewBuysATimedBuff()
     {
         Play.Town();
         ToAdsNpc();
@@ -155,7 +155,7 @@ public class ShopTests
     static void ToTradeNpc() { Play.Do("stick left 1 0", "wait 2", "stick left up"); }
 
     [Fact]
-    public void Job21_GoldTradedForExpAtTenToOne()
+    public void GoldTradedForExpAtTenToOne()
     {
         Play.Town();
         ToTradeNpc();

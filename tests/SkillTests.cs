@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Skill = Root_Common.SkillName;
 
-/* jobs 9 and 10: the skill buttons and the skill tree, with its reset at the NPC */
+/* the skill buttons and the skill tree, with its reset at the NPC */
 public class SkillTests
 {
     static float Cover(string button) { return Play.Get<UISprite>(button + "/CoolTime").fillAmount; }
@@ -18,7 +18,7 @@ public class SkillTests
     }
 
     [Fact]
-    public void Job09_ASkillButtonFiresItsEffectCostsManaAndCoolsDown()
+    public void ASkillButtonFiresItsEffectCostsManaAndCoolsDown()
     {
         FireWallLearned();
         float mp = Play.UI.CharEnergy_MP;
@@ -55,7 +55,7 @@ public class SkillTests
     }
 
     [Fact]
-    public void Job10_APointRaisesASkillAndTheNpcResetReturnsThePointsForFiveJewels()
+    public void APointRaisesASkillAndTheNpcResetReturnsThePointsForFiveJewels()
     {
         Play.Start();
         Play.NewCharacter(0);

@@ -6,7 +6,7 @@ public class TitleTests
 {
 
     [Fact]
-    public void Job01_StartInfoCreatesThePersistentObjectsOnce()
+    public void StartInfoCreatesThePersistentObjectsOnce()
     {
         Play.Start();
         Assert.Equal("TitleMain", Play.Get<UISprite>("Title_menu/BG").spriteName);
@@ -23,7 +23,7 @@ public class TitleTests
     }
 
     [Fact]
-    public void Job02_GameStartOpensTheSelectWindowWithThreeSlots()
+    public void GameStartOpensTheSelectWindowWithThreeSlots()
     {
         Play.Start();
         Play.Do("click GameStart");
@@ -38,7 +38,7 @@ public class TitleTests
     }
 
     [Fact]
-    public void Job03_NewCharacterPlaysTheStoryAndEntersTheTown()
+    public void NewCharacterPlaysTheStoryAndEntersTheTown()
     {
         Play.Start();
         Play.Do("click GameStart", "click Slot2/NewGame", "click GenerateWindow_Next", "click GenerateWindow_Next", "click Generate");
@@ -58,7 +58,7 @@ public class TitleTests
     }
 
     [Fact]
-    public void Job04_AUsedSlotShowsItsCharacterAndPlaysIt()
+    public void AUsedSlotShowsItsCharacterAndPlaysIt()
     {
         Play.Start();
         Play.NewCharacter(1);
@@ -77,7 +77,7 @@ public class TitleTests
     }
 
     [Fact]
-    public void Job05_QuittingAndPlayingTheSlotAgainBringsTheValuesBack()
+    public void QuittingAndPlayingTheSlotAgainBringsTheValuesBack()
     {
         Play.Start();
         Play.NewCharacter(0);

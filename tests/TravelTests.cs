@@ -13,7 +13,7 @@ public class TravelTests
     }
 
     [Fact]
-    public void Job06_TravelShowsTheLoadingPageAndStandsThePlayerAtTheFloorStart()
+    public void TravelShowsTheLoadingPageAndStandsThePlayerAtTheFloorStart()
     {
         Play.Start();
         Play.NewCharacter(0);
@@ -34,7 +34,7 @@ public class TravelTests
     }
 
     [Fact]
-    public void Job07_TownGatewayListsTheFloorsReachedAndAFloorButtonTravels()
+    public void TownGatewayListsTheFloorsReachedAndAFloorButtonTravels()
     {
         Play.Start();
         Play.NewCharacter(0);
