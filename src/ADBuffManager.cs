@@ -117,8 +117,6 @@ public class ADBuffManager : Root_Common
 
     int BuffCost(BuffList _type)
     {
-		int _playerADViewCount = CS_uiManager.CharAbillity_ADViewCount;
-
         switch (_type)
         {
             case BuffList.Gold25:

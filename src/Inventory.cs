@@ -35,7 +35,7 @@ public class Inventory : Root_Common {
 		Vec3_pos = new Vector3[InventoryMaxSize_orignal()];
 		for (int k=0; k<i_storeSizeY; k++) {
 			for (int j=0; j<i_storeSizeX; j++) {
-				Vec3_pos[k*3+j] = XYZ(f_basePosXY[0] + f_posXY[0] * j, 
+				Vec3_pos[k*i_storeSizeX+j] = XYZ(f_basePosXY[0] + f_posXY[0] * j, 
 				                      f_basePosXY[1] + f_posXY[1] * k, -10);
 			}
 		}
@@ -211,10 +211,10 @@ public class Inventory : Root_Common {
 			name = Str_itemNames_Amulet[i_itemIndex];
 			break;
 		case ItemType.Item_Potion_HP:
-			name = "item_life".ToString();
+			name = "item_life";
 			break;
 		case ItemType.Item_Potion_MP:
-			name = "item_mana".ToString();
+			name = "item_mana";
 			break;
 		}
 

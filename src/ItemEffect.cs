@@ -68,7 +68,7 @@ public class ItemEffect : Root_Common{
             list_Inventory.Remove(_item);
             
             //아이템 저장정보 리스트 정렬
-            if ((Object)CS_superManager != (Object)null)
+            if (CS_superManager != null)
             {
                 Save_Inventory(_item.i_inventoryCount);
             }
@@ -85,7 +85,7 @@ public class ItemEffect : Root_Common{
     }
     //행동 취소후 다시 갱신
     void SelectItem_reset(int i_index) {
-        if ((Object)CS_inventory == (Object)null)
+        if (CS_inventory == null)
         {
             CS_inventory = GameObject.FindWithTag("Inventory_root").
                        GetComponent<Inventory>();
@@ -117,7 +117,7 @@ public class ItemEffect : Root_Common{
             //아이템 해당 리스트에서  삭제
             list_Inventory.Remove(_item);
             //아이템 저장정보 리스트 정렬
-            if ((Object)CS_superManager != (Object)null)
+            if (CS_superManager != null)
             {
                 Save_Inventory(_item.i_inventoryCount);
             }
@@ -212,7 +212,7 @@ public class ItemEffect : Root_Common{
             if (_item.i_inventoryCount >= i_startIndex)
             {   
                 //아이템 저장정보 리스트 정렬
-                if ((Object)CS_superManager != (Object)null)
+                if (CS_superManager != null)
                 {
                     CS_superManager.InventoryList_SaveSort(_item.i_inventoryCount, SortIndex);
                 }
@@ -223,7 +223,7 @@ public class ItemEffect : Root_Common{
         }
 
         //정렬된 아이템리스트 재저장
-        if ((Object)CS_superManager != (Object)null && list_Inventory.Count >= 0)
+        if (CS_superManager != null && list_Inventory.Count >= 0)
         {
             Save_Inventory(list_Inventory.Count);
         }
@@ -319,23 +319,22 @@ public class ItemEffect : Root_Common{
     
     //아이템 정보 UI로 보내기
     public void Call_InvntorySetting() {
-        if ((Object)CS_inventory == (Object)null)
+        if (CS_inventory == null)
         {
             CS_inventory = GameObject.FindWithTag("Inventory_root").
                        GetComponent<Inventory>();
         }
 
-        int i_count = 0;
         foreach (InventoryItem _item in list_Inventory)
         {
             CS_inventory.GetItem_Info(_item._type, _item.i_inventoryCount, _item.i_itemIndex);
-            if ((Object)CS_superManager != (Object)null)
+            if (CS_superManager != null)
             {
                 Save_InventoryInfo(_item);
             }
         }
         //착용 장비 저장
-        if ((Object)CS_superManager != (Object)null)
+        if (CS_superManager != null)
         {
             Save_EQUIPItem();
         }
@@ -394,7 +393,7 @@ public class ItemEffect : Root_Common{
 
     //인벤토리 저장된 정보 리스트에서 삭제
     void Save_Inventory(int i_index) {
-        if ((Object)CS_superManager != (Object)null)
+        if (CS_superManager != null)
         {
             CS_superManager.InventoryList_Delete(i_index);
         }
@@ -473,7 +472,7 @@ public class ItemEffect : Root_Common{
     //행동 취소후 다시 갱신
     void SelectItem_reset_Store(int i_index)
     {
-        if ((Object)CS_store == (Object)null)
+        if (CS_store == null)
         {
             CS_store = GameObject.FindWithTag("Store_root").
                        GetComponent<NPC_Store>();
@@ -596,7 +595,7 @@ public class ItemEffect : Root_Common{
     }
 
     public void Call_StoreItemSetting() {
-        if ((Object)CS_store == (Object)null)
+        if (CS_store == null)
         {
             CS_store = GameObject.FindWithTag("Store_root").
                        GetComponent<NPC_Store>();
@@ -643,13 +642,13 @@ public class ItemEffect : Root_Common{
 
     //구매 후 UI의 무한스크롤 체크하려면 해당 코드에서 구현함
     public int StoreItemCount() {
-        int mathNumber = list_Store.Count - 1;
+        int itemCount = list_Store.Count - 1;
 
-        if (mathNumber == 1) {
+        if (itemCount == 1) {
             StoreItemList_ItemReSet(CS_store.StoreMaxSize());
         }
         
-        return mathNumber;
+        return itemCount;
     }
     //UI Script에서 각 아이템 정보 받아옴
     InventoryItem OverLapItemCheck_Store(int i_index)
@@ -717,7 +716,7 @@ public class ItemEffect : Root_Common{
     //상점과 인벤토리에서 아이템 종류 구분 목적
     void Awake() {
         //관리자 언씽크 체크, 생성 (초기화)
-        if ((Object)CS_superManager == (Object)null)
+        if (CS_superManager == null)
         {
             CS_superManager = GameObject.FindWithTag("SuperManager").
                       GetComponent<PlayerInfo>();
@@ -814,7 +813,7 @@ public class ItemEffect : Root_Common{
 
     //아이템능력 착용시 ON으로 UI매니저에 작동시킴
     void Setting_ItemAbility(bool is_wear, int i_itemType, int i_itemIndex) {
-        if ((Object)CS_uiManager == (Object)null)
+        if (CS_uiManager == null)
         {
             CS_uiManager = GameObject.FindWithTag("UIManager").
                            GetComponent<UIManager>();
@@ -1665,7 +1664,7 @@ public class ItemEffect : Root_Common{
 
     //상점 가격 계산 연동 - 내 인벤 검색
     public bool Clac_ItemPrice(bool is_buy, int i_itemIndex) {
-        if ((Object)CS_uiManager == (Object)null)
+        if (CS_uiManager == null)
         {
             CS_uiManager = GameObject.FindWithTag("UIManager").
                            GetComponent<UIManager>();

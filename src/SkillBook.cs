@@ -304,14 +304,14 @@ public class SkillBook : Root_Common // 스킬 이미지
                 {
                     is_stop = true;
                 }
-                CS_uiManager.ItemSkillOption_HP_MP_Controll(UIUpdateType.HP, (int)ItemType.None); // Health Up
+                CS_uiManager.ItemSkillOption_HP_MP_Controll(UIUpdateType.HP, 0); // Health Up
 			break;
 		case(UISkillType.Passive_manaup): // MP
 			if(CS_uiManager.Require_SkillUpgradeList(UISkillType.Passive_manaup) > 4) // 마지막 스킬 레벨업(UImanger 기준은 5이지만 0을 포함하여 문구표시를 4)
 			{
 				is_stop = true;
 			}
-			CS_uiManager.ItemSkillOption_HP_MP_Controll(UIUpdateType.MP, (int)ItemType.None); // Mana Up
+			CS_uiManager.ItemSkillOption_HP_MP_Controll(UIUpdateType.MP, 0); // Mana Up
 			break;
 		case(UISkillType.Passive_rush): // speed
 			if(CS_uiManager.Require_SkillUpgradeList(UISkillType.Passive_rush) > 6)			// 마지막 스킬 레벨업

@@ -461,7 +461,7 @@ public class UIManager : Root_Common {
             if (i_tempGold <= i_getGold)
             {
                 i_tempGold = (int)Mathf.Lerp(i_tempSaveGold, i_getGold, f_getGoldTime);
-                UI_charGold.text = "+" + i_tempGold.ToString() + "GOLD".ToString();
+                UI_charGold.text = "+" + i_tempGold.ToString() + "GOLD";
             }
             
             yield return null;
@@ -474,7 +474,7 @@ public class UIManager : Root_Common {
         i_tempGold = 0;
         i_tempSaveGold = 0;
 
-        UI_charGold.text = " ".ToString();
+        UI_charGold.text = " ";
         is_getGold = false;
     }
 
@@ -1996,7 +1996,7 @@ public class UIManager : Root_Common {
                 break;
         }
 
-        if ((int)_type == 0 || _type == UISkillType.BaseSkill_2)
+        if (_type == UISkillType.BaseSkill_1 || _type == UISkillType.BaseSkill_2)
         {
             SkillUpgrade_SubBaseCheck();
         }
@@ -2016,7 +2016,7 @@ public class UIManager : Root_Common {
             is_skillPointCheck = true;
         }
 
-        for(int i = 0; i <= 6; i++)
+        for(int i = 0; i < (int)UISkillType.Skill_7_Max; i++)
         {
             SkillTree[i].SkillUpgradeBtn = is_skillPointCheck;
         }
@@ -2079,7 +2079,7 @@ public class UIManager : Root_Common {
                 break;
         }
 
-        if((int)_type == 0 || _type == UISkillType.BaseSkill_2)
+        if(_type == UISkillType.BaseSkill_1 || _type == UISkillType.BaseSkill_2)
         {
             SkillUpgrade_SubBaseCheck();
         }
@@ -2088,7 +2088,7 @@ public class UIManager : Root_Common {
         if (CharSkillPoint <= 0)
         {
             CharSkillPoint = 0;
-            for(int i = 0; i <= 6; i++)
+            for(int i = 0; i < (int)UISkillType.Skill_7_Max; i++)
             {
                 SkillTree[i].SkillUpgradeBtn = false;
             }
@@ -2235,7 +2235,7 @@ public class UIManager : Root_Common {
             }
         }
 
-        for (i = (int)UISkillType.Skill_7_Max; i <= 13; i++)
+        for (i = (int)UISkillType.Skill_7_Max; i < (int)UISkillType.Skill_14_Max; i++)
         {
             if (SkillTree[i].gameObject.activeSelf)
             {
@@ -2255,23 +2255,23 @@ public class UIManager : Root_Common {
                 UIBtn_Menus[1].ChangeSkillType("sub skill button2_1");
                 UIBtn_Menus[2].ChangeSkillType("sub skill button2_2");
                 UIBtn_Menus[3].ChangeSkillType("sub skill button2_3");
-                UI_skillTypeName.spriteName = "txt_fire".ToString();
-                UI_skillTypeCharView.spriteName = "character button2_wizard1".ToString();
+                UI_skillTypeName.spriteName = "txt_fire";
+                UI_skillTypeCharView.spriteName = "character button2_wizard1";
 
                 break;
             case UISkillType.Skill_Ice:
                 UIBtn_Menus[1].ChangeSkillType("sub skill button3_1");
                 UIBtn_Menus[2].ChangeSkillType("sub skill button3_2");
                 UIBtn_Menus[3].ChangeSkillType("sub skill button3_3");
-                UI_skillTypeName.spriteName = "txt_ice".ToString();
-                UI_skillTypeCharView.spriteName = "character button2_wizard2".ToString();
+                UI_skillTypeName.spriteName = "txt_ice";
+                UI_skillTypeCharView.spriteName = "character button2_wizard2";
                 break;
             case UISkillType.Skill_Lighting:
                 UIBtn_Menus[1].ChangeSkillType("sub skill button1_1");
                 UIBtn_Menus[2].ChangeSkillType("sub skill button1_2");
                 UIBtn_Menus[3].ChangeSkillType("sub skill button1_3");
-                UI_skillTypeName.spriteName = "txt_lightning".ToString();
-                UI_skillTypeCharView.spriteName = "character button2_wizard3".ToString();
+                UI_skillTypeName.spriteName = "txt_lightning";
+                UI_skillTypeCharView.spriteName = "character button2_wizard3";
                 break;
 
         }
@@ -2291,19 +2291,19 @@ public class UIManager : Root_Common {
                     switch (_curType)
                     {
                         case UISkillType.BaseSkill_1:
-                            SpriteName = "txt_fireball".ToString();
+                            SpriteName = "txt_fireball";
                             break;
                         case UISkillType.BaseSkill_2:
-                            SpriteName = "txt_inferno".ToString();
+                            SpriteName = "txt_inferno";
                             break;
                         case UISkillType.Skill_1:
-                            SpriteName = "txt_firewall".ToString();
+                            SpriteName = "txt_firewall";
                             break;
                         case UISkillType.Skill_2:
-                            SpriteName = "txt_ringoffire".ToString();
+                            SpriteName = "txt_ringoffire";
                             break;
                         case UISkillType.Skill_3:
-                            SpriteName = "txt_meteor".ToString();
+                            SpriteName = "txt_meteor";
                             break;
                     }
 
@@ -2315,19 +2315,19 @@ public class UIManager : Root_Common {
                     switch (_curType)
                     {
                         case UISkillType.BaseSkill_1:
-                            SpriteName = "txt_iceball".ToString();
+                            SpriteName = "txt_iceball";
                             break;
                         case UISkillType.BaseSkill_2:
-                            SpriteName = "txt_frost".ToString();
+                            SpriteName = "txt_frost";
                             break;
                         case UISkillType.Skill_1:
-                            SpriteName = "txt_freezing".ToString();
+                            SpriteName = "txt_freezing";
                             break;
                         case UISkillType.Skill_2:
-                            SpriteName = "txt_iceblast".ToString();
+                            SpriteName = "txt_iceblast";
                             break;
                         case UISkillType.Skill_3:
-                            SpriteName = "txt_blizzard".ToString();
+                            SpriteName = "txt_blizzard";
                             break;
                     }
 
@@ -2339,19 +2339,19 @@ public class UIManager : Root_Common {
                     switch (_curType)
                     {
                         case UISkillType.BaseSkill_1:
-                            SpriteName = "txt_lightning".ToString();
+                            SpriteName = "txt_lightning";
                             break;
                         case UISkillType.BaseSkill_2:
-                            SpriteName = "txt_l_arrow".ToString();
+                            SpriteName = "txt_l_arrow";
                             break;
                         case UISkillType.Skill_1:
-                            SpriteName = "txt_chaos".ToString();
+                            SpriteName = "txt_chaos";
                             break;
                         case UISkillType.Skill_2:
-                            SpriteName = "txt_lightningnova".ToString();
+                            SpriteName = "txt_lightningnova";
                             break;
                         case UISkillType.Skill_3:
-                            SpriteName = "txt_thunderstorm".ToString();
+                            SpriteName = "txt_thunderstorm";
                             break;
                     }
 
@@ -2371,25 +2371,25 @@ public class UIManager : Root_Common {
         switch (_curType)
         {
             case UISkillType.Passive_healthup:
-                SpriteName = "txt_lifeup".ToString();
+                SpriteName = "txt_lifeup";
                 break;
             case UISkillType.Passive_manaup:
-                SpriteName = "txt_manaup".ToString();
+                SpriteName = "txt_manaup";
                 break;
             case UISkillType.Passive_rush:
-                SpriteName = "txt_rush".ToString();
+                SpriteName = "txt_rush";
                 break;
             case UISkillType.Passive_focus:
-                SpriteName = "txt_focus".ToString();
+                SpriteName = "txt_focus";
                 break;
             case UISkillType.Passive_resist:
-                SpriteName = "txt_poisonresist".ToString();
+                SpriteName = "txt_poisonresist";
                 break;
             case UISkillType.Passive_battlemage:
-                SpriteName = "txt_battlemage".ToString();
+                SpriteName = "txt_battlemage";
                 break;
             case UISkillType.Passive_fastcast:
-                SpriteName = "txt_fastcast".ToString();
+                SpriteName = "txt_fastcast";
                 break;
         }
 
@@ -2423,8 +2423,7 @@ public class UIManager : Root_Common {
         if (Vec3_descriptionPos == null || Vec3_descriptionPos.Length == 0) {
             Init_Skill_DescriptionPos();
         }
-        Vector3 _Vec3_returnValue = Vec3_descriptionPos[i_index];
-        return _Vec3_returnValue;
+        return Vec3_descriptionPos[i_index];
     }
 
     private void Init_Skill_DescriptionPos() {
@@ -2457,7 +2456,7 @@ public class UIManager : Root_Common {
 
     public void SkillDescription(UISkillType _curType, Transform Trans_skillIcon)
     {
-        if ((int)_curType < (int)UISkillType.Skill_7_Max)
+        if (_curType < UISkillType.Skill_7_Max)
         {
             Skill_DescriptionName(_curType);
         }
@@ -2490,7 +2489,7 @@ public class UIManager : Root_Common {
         BaseSkillSelect_JoyStick(CS_player.CharUseAttackSkill);
 
         //서로 호환
-        if ((int)_curType == (int)UISkillType.BaseSkill_1)
+        if (_curType == UISkillType.BaseSkill_1)
         {
             SkillTree[(int)UISkillType.BaseSkill_2].BaseSkillEnable(false);
         }
@@ -2542,7 +2541,7 @@ public class UIManager : Root_Common {
     //스킬별 데미지
     public float Get_SkillLVDamage(SkillName _type)
     {
-        float f_returnValue = 00;
+        float f_returnValue = 0;
         switch (_type)
         {
               case SkillName.FireBall:
