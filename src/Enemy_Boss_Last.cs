@@ -25,7 +25,7 @@ public class Enemy_Boss_Last : Root_Common
 	private bool[] is_secDamage; //중복
 	private bool is_hit;						//기본공격에 맞을 때
 	private Animator Anim_anim;					//애니메이션
-	private UnityEngine.NavMeshAgent Syst_navMesh;	//NavMesh 
+	private NavMeshAgent Syst_navMesh;	//NavMesh 
 	public float f_moveSpeed;		//보스몹의 기본 이동 속도
 	private Transform Trans_player;				//Player_ 태그를 가진 캐릭터의 Transform
 	public int i_enemyHPMax;						//보스몹의 최대 HP
@@ -46,7 +46,7 @@ public class Enemy_Boss_Last : Root_Common
 	void Awake()
 	{
 		Trans_this = transform;		//본 트랜스폼
-		Syst_navMesh = GetComponent<UnityEngine.NavMeshAgent>();		//대상의 움직임을 조정하기 위한 NavMeshAgent
+		Syst_navMesh = GetComponent<NavMeshAgent>();		//대상의 움직임을 조정하기 위한 NavMeshAgent
 		Anim_anim = GetComponent<Animator>();	//애니메이션 장착
 
 
@@ -111,7 +111,7 @@ public class Enemy_Boss_Last : Root_Common
         //UI표시
         CS_uiManager.BossHPBarCenter(is_play);
        
-		base.StartCoroutine(SpawnPlay());	//코루틴 시작
+		StartCoroutine(SpawnPlay());	//코루틴 시작
     }
 	/***********************************************/
 	/// <summary>
@@ -169,7 +169,7 @@ public class Enemy_Boss_Last : Root_Common
 			}
 		}
 
-		return (2);
+		return (int)FSM_State.FSM_DarkWall;
 	}
 
 

@@ -317,26 +317,26 @@ public class Enemy_Boss_knight : Root_Common
         Select_Skill(_i_type);
         switch (_i_type)
         {
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.BaseAttack:
+            case (int)KnightBossType_Attack.BaseAttack:
             CS_soundMaster.SoundCenter(AudioStateType.Effect_BossSword);
                 yield return StartCoroutine(PlayAttackSkill_Delay((int)KnightBossSkillType.BaseAttack));
                 break;
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.LinkAttack_0:
+            case (int)KnightBossType_Attack.LinkAttack_0:
                 yield return StartCoroutine(PlayAttack_Link());
                 break;
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.Skill_WhirlWind:
+            case (int)KnightBossType_Attack.Skill_WhirlWind:
                 yield return StartCoroutine(PlaySKill_WhirlWind());
                 break;
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.Skill_FireBreath:
+            case (int)KnightBossType_Attack.Skill_FireBreath:
                 yield return StartCoroutine(PlaySKill_FireBreath());
                 break;
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.SkillEarthQuake:
+            case (int)KnightBossType_Attack.SkillEarthQuake:
                 yield return StartCoroutine(PlayAttackSkill_Delay((int)KnightBossSkillType.SkillEarthQuake));
                 break;
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.Skill_Shield:
+            case (int)KnightBossType_Attack.Skill_Shield:
                 yield return StartCoroutine(PlayAttackSkill_Delay((int)KnightBossSkillType.Skill_Shield));
                 break;
-            case (int)Enemy_Boss_knight.KnightBossType_Attack.Skill_Buff:
+            case (int)KnightBossType_Attack.Skill_Buff:
                 yield return StartCoroutine(PlayAttackSkill_Delay((int)KnightBossSkillType.Skill_Buff));
                 break;
         }

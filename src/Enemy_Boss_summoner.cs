@@ -61,7 +61,7 @@ public class Enemy_Boss_summoner : Root_Common
     }
     private void Init()
     {
-        if (EClass_Type ==  0)
+        if (EClass_Type == EnemyClass.EClass_Null)
         {
             EClass_Type = EnemyClass.EClass_Easy;
         }
@@ -213,9 +213,7 @@ public class Enemy_Boss_summoner : Root_Common
                 if (is_secDamage[0] == false)
                 {
                     is_secDamage[0] = true;
-                    float f1 = CS_uiManager.Get_SkillLVDamage(CS_playerSkill.CurSkillType);
-                    float f2 = Trans_skill.eulerAngles.y;
-                    SendDamageCenter(f1, f2);
+                    SendDamageCenter(CS_uiManager.Get_SkillLVDamage(CS_playerSkill.CurSkillType), Trans_skill.eulerAngles.y);
                     if (is_secDamage[0] == true)
                         StartCoroutine(SecDamage_BaseSkill());
                 }
@@ -225,9 +223,7 @@ public class Enemy_Boss_summoner : Root_Common
                 if (is_secDamage[1] == false)
                 {
                     is_secDamage[1] = true;
-                    float f1 = CS_uiManager.Get_SkillLVDamage(CS_playerSkill.CurSkillType);
-                    float f2 = Trans_skill.eulerAngles.y;
-                    SendDamageCenter(f1, f2);
+                    SendDamageCenter(CS_uiManager.Get_SkillLVDamage(CS_playerSkill.CurSkillType), Trans_skill.eulerAngles.y);
                     StartCoroutine(SecDamage_Skill());
                 }
                 break;

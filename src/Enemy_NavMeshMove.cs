@@ -527,7 +527,6 @@ public class Enemy_NavMeshMove : Root_Common
     }
     IEnumerator Move_test()
     {
-        float f_nPrevSpeed = f_moveSpeed;
         if (!Syst_navMesh.enabled)
         {
             Syst_navMesh.enabled = true;
@@ -556,8 +555,7 @@ public class Enemy_NavMeshMove : Root_Common
                 State_curType = EnemyStateType.Attack;
                 Set_EnemyState(is_attack);
                 Syst_navMesh.Stop();
-                f_nPrevSpeed = 0f;
-                Set_MoveSpeed(f_nPrevSpeed);
+                Set_MoveSpeed(0f);
                 Trans_this.LookAt(Trans_player.position);
                 yield return null;
                 is_attack = false;
@@ -583,7 +581,6 @@ public class Enemy_NavMeshMove : Root_Common
 
     IEnumerator Move()
     {
-        float f_nPrevSpeed = f_moveSpeed;
         if (!Syst_navMesh.enabled)
         {
             Syst_navMesh.enabled = true;
@@ -605,8 +602,7 @@ public class Enemy_NavMeshMove : Root_Common
                 State_curType = EnemyStateType.Attack;
                 Set_EnemyState(is_attack);
                 Syst_navMesh.Stop();
-                f_nPrevSpeed = 0f;
-                Set_MoveSpeed(f_nPrevSpeed);
+                Set_MoveSpeed(0f);
                 Trans_this.LookAt(Trans_player.position);
                 yield return null;
                 is_attack = false;

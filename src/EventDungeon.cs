@@ -247,12 +247,12 @@ public class EventDungeon : Root_Common {
 //	같은 몹만 스폰하는 스크립트
 	private void SameEnemySpawnTool(SpawnList _spawnType, EnemyClass _EClassType, bool is_stealth, int i_speed){
 		//몇번 스폰질건지 확인(7 이상 스폰하게 한다)
-		int _spawnCount = iRand((Trans_SpawnAreas.Length-1));
-		if(_spawnCount == 4) _spawnCount = 0;
+		int _spawnPosPartIndex = iRand((Trans_SpawnAreas.Length-1));
+		if(_spawnPosPartIndex == 4) _spawnPosPartIndex = 0;
 		int _posCount = iRand(i_spawnPointMax);
 		if(_posCount < 7) _posCount = 7;
 		for(int i = 0; i < _posCount; i++){
-			Call_Sapwn(_spawnType,_EClassType,is_stealth, _spawnCount, i, i_speed);
+			Call_Sapwn(_spawnType,_EClassType,is_stealth, _spawnPosPartIndex, i, i_speed);
 		}
 
 	}
@@ -273,10 +273,10 @@ public class EventDungeon : Root_Common {
 	//몇번 스폰지정해서하는거
 	private void SameEnemySpawnTool_Count(SpawnList _spawnType, EnemyClass _EClassType, bool is_stealth, int i_spawnCount, int i_speed){
 		//몇번 스폰질건지 전체 스폰
-		int _spawnCount = iRand((Trans_SpawnAreas.Length-1));
-		if(_spawnCount == 4) _spawnCount = 0; //5번째가 가운데라서 제외
+		int _spawnPosPartIndex = iRand((Trans_SpawnAreas.Length-1));
+		if(_spawnPosPartIndex == 4) _spawnPosPartIndex = 0; //5번째가 가운데라서 제외
 		for(int i = 0; i < i_spawnCount; i++){
-			Call_Sapwn(_spawnType,_EClassType,is_stealth, _spawnCount, i, i_speed);
+			Call_Sapwn(_spawnType,_EClassType,is_stealth, _spawnPosPartIndex, i, i_speed);
 		}
 	}
 
