@@ -102,7 +102,7 @@ public class FixItemBox : Root_Common {
 
     private void Init()
     {
-        int i = 0;
+        int i_boxType = 0;
 
         switch (_type)
         {
@@ -110,19 +110,19 @@ public class FixItemBox : Root_Common {
             case ItemBoxType.ItemBox_Chest_2:
             case ItemBoxType.ItemBox_Chest_3:
             case ItemBoxType.ItemBox_Chest_4:
-                i = 0;
+                i_boxType = 0;
                 break;
             case ItemBoxType.ItemBox_Small_1:
             case ItemBoxType.ItemBox_Small_2:
             case ItemBoxType.ItemBox_Small_3:
             case ItemBoxType.ItemBox_Small_4:
-                i = 1;
+                i_boxType = 1;
                 break;
             case ItemBoxType.ItemBox_Big_1:
             case ItemBoxType.ItemBox_Big_2:
             case ItemBoxType.ItemBox_Big_3:
             case ItemBoxType.ItemBox_Big_4:
-                i = 2;
+                i_boxType = 2;
                 break;
             default:
                 break;
@@ -134,7 +134,7 @@ public class FixItemBox : Root_Common {
 
         #endregion
 
-        Anim_this.SetFloat("f_type", i);
+        Anim_this.SetFloat("f_type", i_boxType);
     }
 
     void OnTriggerEnter(Collider other)
@@ -178,9 +178,9 @@ public class FixItemBox : Root_Common {
 
     private Vector3 RandomPos()
     {
-        float i_valueX = fRand(-2.0f, 2.0f);
-        float i_valueZ = fRand(-2.0f, 2.0f);
-        Vector3 _pos = XZ(Trans_this.position.x + i_valueX, Trans_this.position.z + i_valueZ) + Y(Trans_this.position.y);
+        float f_valueX = fRand(-2.0f, 2.0f);
+        float f_valueZ = fRand(-2.0f, 2.0f);
+        Vector3 _pos = XZ(Trans_this.position.x + f_valueX, Trans_this.position.z + f_valueZ) + Y(Trans_this.position.y);
 
         return _pos;
     }
@@ -203,20 +203,20 @@ public class FixItemBox : Root_Common {
 
     private void Setting_Item()
     {
-        ItemType _type = ItemType.Item_RING;
+        ItemType _itemType = ItemType.Item_RING;
 
         switch ((ItemType_WearItem)i_getItem_Type)
         {
             case ItemType_WearItem.Item_RING:
-                _type = ItemType.Item_RING;
+                _itemType = ItemType.Item_RING;
                 break;
 
             case ItemType_WearItem.Item_STAFF:
-                _type = ItemType.Item_STAFF;
+                _itemType = ItemType.Item_STAFF;
                 break;
 
             case ItemType_WearItem.Item_AMULET:
-                _type = ItemType.Item_AMULET;
+                _itemType = ItemType.Item_AMULET;
                 break;
         }
         
@@ -226,7 +226,7 @@ public class FixItemBox : Root_Common {
 
         #endregion
         
-        CS_spawnManager.Spawn_ItemBox(SpawnList.DropItemBox, RandomPos(), _type, (ItemGrade)i_getItem_Grade);
+        CS_spawnManager.Spawn_ItemBox(SpawnList.DropItemBox, RandomPos(), _itemType, (ItemGrade)i_getItem_Grade);
 
         #region ::: 보스 드롭 상자의 경우 재활용 :::
 
