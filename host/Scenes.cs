@@ -11,9 +11,6 @@ public static class Scenes
     {
         Engine.RegisterScene("Title_select", TitleScene.Scene);
         foreach (string name in Floors)
-        {
-            string scene = name;
-            Engine.RegisterScene(scene, () => FloorScenes.Scene(scene));
-        }
+            Engine.RegisterScene(name, () => FloorScenes.Scene(name));
     }
 }

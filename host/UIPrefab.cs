@@ -181,7 +181,7 @@ public static class UIPrefab
             book.UI_skill = book.GetComponent<UISprite>();
             book.UI_lv = Build.Label("LV", book.gameObject);
             book.UI_lvup = Btn("SkillUpgrade", book.gameObject, ui, "SkillUpgrade", (Root_Common.UISkillType)i).GetComponent<UISprite>();
-            if (i == 0 || i == 2) book.UI_baseSelect = Build.Sprite("BaseSelect", book.gameObject, "select");
+            if (book.UI_curType == Root_Common.UISkillType.BaseSkill_1 || book.UI_curType == Root_Common.UISkillType.BaseSkill_2) book.UI_baseSelect = Build.Sprite("BaseSelect", book.gameObject, "select");
             ui.SkillTree[i] = book;
         }
         ui.UI_description = Build.Sprite("Description", skillWin);
@@ -257,13 +257,13 @@ public static class UIPrefab
         /* 보석 상점 */
         JewelShopManager shop = Build.Obj("JewelShop", parent).AddComponent<JewelShopManager>();
         w[(int)Root_Common.UIWindowOtherType.JewelShop] = shop.gameObject;
-        shop.GObj_jewelShopList = new GameObject[8];
-        for (int i = 0; i <= 8; i++)
+        shop.GObj_jewelShopList = new GameObject[(int)Root_Common.JewelShopMenu.Btn_Buy];
+        for (int i = 0; i <= (int)Root_Common.JewelShopMenu.Btn_Buy; i++)
         {
             Root_Common.JewelShopMenu m = (Root_Common.JewelShopMenu)i;
             JewelShopBtn b = Comp<JewelShopBtn>(m.ToString(), shop.gameObject, m.ToString());
             b.This_MenuType = m;
-            if (i < 8) shop.GObj_jewelShopList[i] = b.gameObject;
+            if (m < Root_Common.JewelShopMenu.Btn_Buy) shop.GObj_jewelShopList[i] = b.gameObject;
         }
         shop.UI_selectImage = Build.Sprite("Select", shop.gameObject, "select");
         ui.UI_Jewels[2] = Build.Label("Jewel", shop.gameObject);

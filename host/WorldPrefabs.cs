@@ -205,7 +205,7 @@ public static class WorldPrefabs
     }
 
     /* 공격은 끝까지 재생 (is_attack 은 한 프레임만 켜진다) : 소리, 발사, 독 분사 끝 */
-    static Transform Enemy(string name, float u, bool is_items, float f_reach, params Weapon[] weapons)
+    static Transform Enemy(string name, float f_childScale, bool is_items, float f_reach, params Weapon[] weapons)
     {
         GameObject g = Pooled(name, "Enemy");
         Build.Box(g, Vector3.one, false);
@@ -246,15 +246,15 @@ public static class WorldPrefabs
             GameObject o = Build.Obj(w.ToString(), g, "EnemyAttack");
             e.Trans_enemyWeapon[(int)w] = o.transform;
             if (w != Weapon.Hand_R && w != Weapon.Skull_Sword && w != Weapon.Orc_Mace && w != Weapon.Orc_Axe && w != Weapon.Mummy_Hand_L)     continue;
-            BoxCollider c = Build.Box(o, V(0.6f, 1, f_reach) * u);
-            c.center = V(0, 1, f_reach / 2) * u;
+            BoxCollider c = Build.Box(o, V(0.6f, 1, f_reach) * f_childScale);
+            c.center = V(0, 1, f_reach / 2) * f_childScale;
             c.enabled = false;
             o.AddComponent<Enemy_Sub_ArmAttack>().Trans_root = g.transform;
         }
         e.Trans_AttackPoints = new Transform[] {
-            Build.Obj("AttackPoint_C", g, V(0, 1, 0.5f) * u).transform,
-            Build.Obj("AttackPoint_L", g, V(-0.3f, 1, 0.5f) * u).transform,
-            Build.Obj("AttackPoint_R", g, V(0.3f, 1, 0.5f) * u).transform };
+            Build.Obj("AttackPoint_C", g, V(0, 1, 0.5f) * f_childScale).transform,
+            Build.Obj("AttackPoint_L", g, V(-0.3f, 1, 0.5f) * f_childScale).transform,
+            Build.Obj("AttackPoint_R", g, V(0.3f, 1, 0.5f) * f_childScale).transform };
         return g.transform;
     }
 
