@@ -2757,7 +2757,7 @@ public class UIManager : Root_Common {
     float SkillDamage_FireWall()
     {
         float f_damage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[4])
         {
             case 0:
             case 1: f_damage = 10; break;
@@ -2776,7 +2776,7 @@ public class UIManager : Root_Common {
     float SkillDamage_FireRingOfFire()
     {
         float f_damage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[5])
         {
             case 0:
             case 1: f_damage = 25; break;
@@ -2879,7 +2879,7 @@ public class UIManager : Root_Common {
     float SkillDamage_IceFreezing()
     {
         float f_damage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[4])
         {
              case 0:
              case 1: f_damage = 8; break;
@@ -2897,7 +2897,7 @@ public class UIManager : Root_Common {
     float SkillDamage_IceBlast()
     {
         float f_damage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[5])
         {
              case 0:
              case 1: f_damage = 22; break;
@@ -3000,7 +3000,7 @@ public class UIManager : Root_Common {
     float SkillDamage_LightningConfuse()
     {
         float f_damage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[4])
         {
             case 0:
             case 1: f_damage = 8; break;
@@ -3019,7 +3019,7 @@ public class UIManager : Root_Common {
     float SkillDamage_LightningNova()
     {
         float f_damage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[5])
         {
             case 0:
             case 1: f_damage = 35; break;

@@ -74,6 +74,18 @@ public class SkillTests
         Assert.Empty(Engine.exceptions);
     }
 
+    /* the wall's damage follows its own level (Skill_1), not the ring's (Skill_2) */
+    [Fact]
+    public void FireWallDamage_FollowsItsOwnLevel()
+    {
+        Play.Start();
+        Play.NewCharacter(0);
+        Play.UI.Set_CharExp_Accumulation(4800);
+        Play.Do("click Btn_Skill", "click Skill_1/SkillUpgrade", "click Skill_1/SkillUpgrade");
+        Assert.Equal(0, Play.UI.Require_SkillUpgradeList(Root_Common.UISkillType.Skill_2));
+        Assert.Equal(25f, Play.UI.Get_SkillLVDamage(Skill.FireWall));
+    }
+
     /* levels that an item gives are not points: the reset returns only the learned ones, keeps the item's level on the
        base skill, and leaves rush (not learned) at no bonus */
     [Fact]
