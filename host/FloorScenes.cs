@@ -232,9 +232,7 @@ public static class FloorScenes
         b.i_getGoldMin = i_gold;
         b.i_getGoldMax = i_gold * 2;
         b.is_check_itemPercent_Fix = true;
-        b.i_itemPercent_Gold = 100;
-        if (type != FixItemBox.ItemBoxType.ItemBox_Big_1) return;
-        b.i_itemPercent_Gold = 0;
+        if (type != FixItemBox.ItemBoxType.ItemBox_Big_1) { b.i_itemPercent_Gold = 100; return; }
         b.i_itemPercent_Item = 100;
         b.i_itemPercent_Ring = 40;      b.i_itemPercent_Staff = 40;     b.i_itemPercent_Amulet = 20;
         b.i_itemPercent_Normal = 85;    b.i_itemPercent_Rare = 12;      b.i_itemPercent_Epic = 3;

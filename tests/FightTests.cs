@@ -70,7 +70,7 @@ public class FightTests
         /* a poison skull (cave 2's) has its table's HP, takes several hits and pays its table's exp and gold */
         Spawner.Spawn(Kind.Enemy_Skull_Poison, Root_Common.EnemyClass.EClass_Easy, false, Play.Player.transform.position + new Vector3(4, 0, 0), 0, false);
         Enemy_NavMeshMove poison = Play.Get<Enemy_NavMeshMove>("Enemy_Skull(Clone)#4");
-        Assert.Equal(Root_Common.SpawnList.Enemy_Skull_Poison, poison.SpawnType);
+        Assert.Equal(Kind.Enemy_Skull_Poison, poison.SpawnType);
         Assert.Equal(22, poison.i_enemyHPMax);
         Play.Do("stick right 0 1");
         Assert.True(Play.Until(() => !poison.gameObject.activeSelf, 8));
